@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Ixdenix.ObvoLia.BusinessLayer.Entities
+{
+    /// <summary>
+    /// One ancestor link between owners, carrying the distance between the two.
+    /// </summary>
+    [DataContract(Namespace = "Ixdenix.DataContract")]
+    public class OwnerHierarchyBaseData
+    {
+        [DataMember]
+        public Guid? OwnerId { get; set; }
+
+        [DataMember]
+        public Guid? OwnerParentId { get; set; }
+
+        /// <summary>
+        /// Nullable, so a missing distance is not read as 0.
+        /// </summary>
+        [DataMember]
+        public int? Distance { get; set; }
+    }
+}

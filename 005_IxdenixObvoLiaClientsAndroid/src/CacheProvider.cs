@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+
+namespace Ixdenix.ObvoLia.Clients.Android
+{
+    /// <summary>
+    /// A process-wide memory cache: both dictionaries are static, so every instance shares entries
+    /// whatever its ttl.
+    /// </summary>
+    public class CacheProvider : ICacheProvider
+    {
+        private TimeSpan? ttl;
+        protected static readonly ConcurrentDictionary<string, bool> pendingRequests = new ConcurrentDictionary<string, bool>();
+        protected static readonly ConcurrentDictionary<string, CacheObject> localCache = new ConcurrentDictionary<string, CacheObject>();
+        /// <summary>
+        /// Stays null until SetManager is called; until then the device is treated as online.
+        /// </summary>
+        global::Android.Net.ConnectivityManager connectivityManager { get; set; }
+
+        public CacheProvider(TimeSpan ttl)
+        {
+            this.ttl = ttl;
+            // Assigns the property to itself, so it keeps its null default.
+            this.connectivityManager = connectivityManager;
+        }
+
+        protected virtual string UnificateKey(string key)
+        {
+            return key;
+        }
+
+        private bool IsConnected()
+        {
+            if (connectivityManager == null)
+                return true;
+            
+            var netwInfo = connectivityManager.ActiveNetworkInfo;
+            var networkStatus = netwInfo != null && netwInfo.IsConnected;
+
+            return networkStatus;
+        }
+
+        public void SetManager(global::Android.Net.ConnectivityManager connectivityManager)
+        {
+            this.connectivityManager = connectivityManager;
+        }    
+
+        /// <summary>
+        /// Waits up to about 5 seconds (50 × 100 ms) while another caller is loading the same key.
+        /// </summary>
+        public T GetFromCache<T>(Func<T> func, string baseCacheParameter, params object[] pars) where T : class
+        {
+            var key = GetKey(baseCacheParameter, pars);
+
+            var i = 0;
+            while (pendingRequests.ContainsKey(key) && !localCache.ContainsKey(key) && i++ < 50)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+
+            pendingRequests.AddOrUpdate(key, true, (kay, exv) => { return true; });
+
+            if (localCache.ContainsKey(key))
+            {              
+                var local = localCache[key];
+                var isConnectionAvaible = IsConnected();
+                // A stale entry is dropped only when online; offline it is returned however old it
+                // is.
+                if (local.Inserted < (DateTime.UtcNow - ttl) && isConnectionAvaible)
+                {
+                    CacheObject eva1;
+                    localCache.TryRemove(key, out eva1);
+                }
+                else
+                {
+                    return local.Data as T;
+                }
+            }
+
+            // An exception from func propagates here, leaving the key in pendingRequests and the
+            // result uncached.
+            var result = func();
+            localCache.AddOrUpdate(key, new CacheObject { Data = result, Inserted = DateTime.UtcNow }, (kay, exv) =>
+            { return new CacheObject { Data = result, Inserted = DateTime.UtcNow }; });
+
+            bool eva;
+            pendingRequests.TryRemove(key, out eva);
+
+            i = 0;
+            while (!eva && i++ < 50)
+            {
+                System.Threading.Thread.Sleep(100);
+                pendingRequests.TryRemove(key, out eva);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// requiredPar must be non-empty; null parameters become empty text in the joined key.
+        /// </summary>
+        private string GetKey(string requiredPar, object[] pars)
+        {
+            if (string.IsNullOrEmpty(requiredPar))
+            {
+                throw new Exception("At least one parameters is required");
+            }
+
+            var key = requiredPar;
+            if (pars != null && pars.Length > 0)
+                key = key + pars.Aggregate((current, next) => current + "_" + next);
+
+            return UnificateKey(key);
+        }
+
+        public void Delete(string requiredPar, params object[] pars)
+        {
+            var key = GetKey(requiredPar, pars);
+            CacheObject eva;
+            localCache.TryRemove(key, out eva);
+        }
+
+        /// <summary>
+        /// Prefix match, so "OwnerService.ProvisionGet" also removes
+        /// "OwnerService.ProvisionGetById" entries.
+        /// </summary>
+        public void DeleteBase(string requiredPar)
+        {
+            foreach (var key in localCache.Keys)
+            {
+                CacheObject eva;
+                if (key.StartsWith(requiredPar))
+                    localCache.TryRemove(key, out eva);
+            }
+        }
+    }
+}

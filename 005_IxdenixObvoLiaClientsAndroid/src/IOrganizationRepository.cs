@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+namespace Ixdenix.ObvoLia.Clients.Android
+{
+    /// <summary>
+    /// Organization lookups, search and favorites, paged by start and end index.
+    /// </summary>
+    public interface IOrganizationRepository
+    {
+        event OnItemReadyEventHandler OnItemReady;
+
+        OrganizationViewModel GetOrganization(Guid? organizationId);
+        IList<OrganizationViewModel> GetOrganizations(string searchTerms, long? startFrom, long? endWith);
+        IList<OrganizationViewModel> GetOrganizationFavorites(string searchTerms, long? startFrom, long? endWith);
+    }
+}

@@ -1,0 +1,11 @@
+namespace Ixdenix.ObvoLia.Clients.Android
+{
+  /// <summary>
+  /// Reads parameters and their values out of query strings.
+  /// </summary>
+  public interface IRequestUtilities
+  {
+    string GetQueryParameter(string searchApiParameters, string apiParamName);
+    string GetQueryParameterValue(string queryString, string parameterName);
+  }
+}

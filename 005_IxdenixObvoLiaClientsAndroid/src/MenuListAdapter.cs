@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using Java.Lang;
+using System;
+
+namespace Ixdenix.ObvoLia.Clients.Android
+{
+    /// <summary>
+    /// A menu entry made of a label and a drawable resource id.
+    /// </summary>
+    public class MenuItem
+    {
+        public string Text {get;set;}
+        public int ImageResource { get; set; }
+    }
+
+    /// <summary>
+    /// List adapter for menu entries, with the position used as the item id.
+    /// </summary>
+    public class MenuListAdapter : BaseAdapter<MenuItem>
+    {
+        Activity context;
+
+        IList<MenuItem> purchases = new List<MenuItem>();
+
+        public MenuListAdapter(Activity context, IList<MenuItem> tasks)
+		{
+			this.context = context;
+            this.purchases = tasks;
+
+        }
+
+        public override MenuItem this[int index]
+        {
+            get { return purchases[index]; }
+		}
+		
+		public override long GetItemId(int position)
+		{
+			return position;
+		}
+		
+		public override int Count {
+			get { return purchases.Count; }
+		}
+		
+		public override View GetView(int position, View convertView, ViewGroup parent)
+		{
+			try
+			{
+                View view = null;
+				if (view == null) return null;
+                var offer = purchases[position];
+                if (offer == null) return view;
+
+                var purchaseNameTextView = view.FindViewById<TextView>(Resource.Id.NameText);
+                var purchaseNotesTextView = view.FindViewById<TextView>(Resource.Id.NotesText);
+
+                purchaseNameTextView.SetText(offer.Text, TextView.BufferType.Normal);
+                // Puts the resource id into the notes field as text. The image itself is not set.
+                purchaseNotesTextView.SetText(offer.ImageResource.ToString(), TextView.BufferType.Normal);
+                
+                if (view == null)
+                    return null;
+
+                    return view;
+			}
+			catch (System.Exception) 
+			{
+				return parent; 
+			}
+		}
+    }
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using Ixdenix.ObvoLia.ServiceLayer.Sdk;
+using Ixdenix.Api.ServiceLayer.Sdk;
+using Ixdenix.Ccl.Http;
+using Ixdenix.Notification.BusinessLayer.Entities;
+using Ixdenix.Notification.ServiceLayer.Contract;
+using Ixdenix.Notification.ServiceLayer.Sdk;
+
+namespace Ixdenix.ObvoLia.Clients.Android
+{
+    /// <summary>
+    /// Registers the device for push and lists notifications, raising events per item and for the
+    /// whole list.
+    /// </summary>
+    public class NotificationRepository : INotificationRepository
+    {
+        private readonly ICacheProvider cacheProvider;
+        private readonly INotificationService ownerService;
+        private readonly IGlobalInfo globalInfo;
+        public event OnItemReadyEventHandler OnItemReady;
+        public event OnItemsReadyEventHandler OnItemsReady;
+
+        public NotificationRepository() : this(new NotificationService(new ObvoLiaStartupServiceProvider(new CacheProvider(TimeSpan.FromMinutes(1440)), new GlobalInfo()), 
+            new ApiClient()), new CacheProvider(TimeSpan.FromMinutes(1440)), new GlobalInfo())
+        {
+        }
+
+        public NotificationRepository(INotificationService ownerServie, ICacheProvider cacheProvider, IGlobalInfo globalInfo)
+        {
+            this.cacheProvider = cacheProvider;
+            this.globalInfo = globalInfo;
+            ownerService = ownerServie;
+        }
+
+        /// <summary>
+        /// Registration bypasses the cache and always reaches the service.
+        /// </summary>
+        public void RegisterToken(string deviceId, string registrationId)
+        {
+            var appToken = globalInfo.GetAppToken();
+            var userToken = globalInfo.GetUserToken();
+
+            ownerService.NotificationTokenRegister(appToken, userToken, new NotificationTokenRegisterRequest()
+            {
+                Device = deviceId,
+                Token = registrationId,
+                TokenType = NotificationDeliveryType.ANDROID,
+            });
+        }
+
+        /// <summary>
+        /// The cache key pairs the two indexes, for example indexes 0 and 10 give
+        /// "NotificationService.NotificationGetList0_10".
+        /// </summary>
+        public IList<NotificationViewModel> GetNotifications(int? startIndex, int? endIndex)
+        {
+            var appToken = globalInfo.GetAppToken();
+            var userToken = globalInfo.GetUserToken();
+
+            var loadedFromCache = true;
+            var items = cacheProvider.GetFromCache(() =>
+            {
+                loadedFromCache = false;
+                var list = new List<NotificationViewModel>();
+
+                try
+                {
+                    var result = ownerService.NotificationGetList(appToken, userToken, new NotificationGetListRequest()
+                    {
+                        NotificationDeliveryType = NotificationDeliveryType.ANDROID,
+                        StartIndex = startIndex,
+                        EndIndex = endIndex
+                    });
+
+                    if (result == null || result.NotificationList == null)
+                        return list;
+
+                    foreach (var item in result.NotificationList)
+                    {
+                        var organizationModel = new NotificationViewModel
+                        {
+                            NotificationId = item.NotificationId,
+                            Notification = item,
+                        };
+                        list.Add(organizationModel);
+
+                        if (OnItemReady != null)
+                            OnItemReady(this, new ItemReadyEventArgs { Item = organizationModel });
+                    }
+
+                    // Builds fresh view models, so listeners get different objects from those in
+                    // the returned list.
+                    if (OnItemsReady != null)
+                    {                       
+                        var pcks = result.NotificationList.Select(n => new NotificationViewModel { NotificationId = n.NotificationId, Notification = n, })
+                                                       .Cast<object>();
+                        OnItemsReady(this, new ItemsReadyEventArgs { Items = pcks.ToList() });
+                    }
+
+                    return list;
+                }
+                catch 
+                {
+                    throw;
+                }
+
+            }, "NotificationService.NotificationGetList", new object[] {  startIndex, endIndex});
+
+
+            if (loadedFromCache)
+            {
+                foreach (var item in items)
+                {
+                    if (OnItemReady != null)
+                        OnItemReady(this, new ItemReadyEventArgs { Item = item });
+                }
+
+                // Replays OnItemsReady for cached data so pages load the same way offline.
+                if (OnItemsReady != null)
+                {
+                
+                    var pcks = items.Select(n => new NotificationViewModel { NotificationId = n.NotificationId, Notification = n.Notification})
+                                                       .Cast<object>();
+                    OnItemsReady(this, new ItemsReadyEventArgs { Items = pcks.ToList() });
+                }
+            }        
+
+            return items;
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Android.Net;
+using Android.Graphics;
+
+using Ixdenix.ObvoLia.BusinessLayer.Data;
+using Ixdenix.ObvoLia.ServiceLayer.Contract.Data;
+using Ixdenix.Auth.ServiceLayer.Contract.Data;
+using Ixdenix.Ccl.Http.Images;
+
+
+namespace Ixdenix.ObvoLia.Clients.Android {
+	/// <summary>
+	/// Activity showing one purchase's description and total price; expects a "purchaseId" string
+	/// extra holding a GUID.
+	/// </summary>
+	[Activity (Label = "Obvolia.com")]
+	public class PurchaseActivity : BaseLayoutActivity {
+
+		private readonly ICacheProvider cacheProvider;
+		private readonly IGlobalInfo globalInfo;
+		private IImageLoader imageLoader;
+		private IPurchaseRepository productProvider;
+		private IPager pager;
+
+		public PurchaseActivity(
+			ICacheProvider cacheProvider, 
+			IGlobalInfo globalInfo,
+			IImageLoader imageLoader, 
+			IPurchaseRepository productProvider) {
+
+			this.cacheProvider = cacheProvider;
+			this.globalInfo = globalInfo;
+			this.imageLoader = imageLoader;
+			this.productProvider = productProvider;
+		}
+
+		public PurchaseActivity()
+				: this(
+				new CacheProvider(TimeSpan.FromMinutes(1440)),
+				new GlobalInfo(),
+				new ImageLoader(),
+			new PurchaseRepository()) {
+		}
+
+		protected override void OnCreate (Bundle bundle) {
+			base.OnCreate (bundle);
+
+			// Signed-out users are sent to login before the extra is parsed.
+			if (this.globalInfo.GetUserToken() == null) {
+				this.StartActivity (typeof(LoginActivity));
+				return;
+			}
+			Guid purchaseId = Guid.Parse (this.Intent.GetStringExtra ("purchaseId"));
+			var purchase = this.productProvider.GetPurchaseById (purchaseId);
+			var nameTxt = this.FindViewById<TextView> (Resource.Id.product_name);
+			var totalDesc = this.FindViewById<TextView> (Resource.Id.total_desc);
+			var shippingMethodTxt = this.FindViewById<ImageView> (Resource.Id.product_image);
+
+			nameTxt.SetText (purchase.Purchase.TotalDesc, TextView.BufferType.Normal);
+			// TotalPrice is shown through ToString, so its format follows the device culture.
+			totalDesc.SetText (purchase.Purchase.TotalPrice.ToString(), TextView.BufferType.Normal);
+		}
+			
+
+	}
+}
