@@ -30,7 +30,7 @@ namespace Ixdenix.Alert.ServiceLayer.Sdk
             var url = response.Result.AlertServicePooUrl;
             var auth = response.Result.AuthTokenName;
 
-            apiClient.CallApi<AddAlertRequest>(url, "AddAlert", request, authTokenName: auth);
+            apiClient.CallApi<AddAlertRequest>(url, "AddAlert", request, null, null, auth);
            
         }
     }

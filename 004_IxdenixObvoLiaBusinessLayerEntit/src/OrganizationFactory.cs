@@ -1,4 +1,3 @@
-using Ixdenix.ObvoLia.BusinessLayer.Net;
 
 namespace Ixdenix.ObvoLia.BusinessLayer.Entities
 {

@@ -1,4 +1,3 @@
-using Ixdenix.Auth.BusinessLayer.DB;
 using Ixdenix.Auth.BusinessLayer.Entities;
 using System.Runtime.Serialization;
 

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Ixdenix.Auth.BusinessLayer.DB;
 using Ixdenix.Auth.BusinessLayer.Entities;
 
 namespace Ixdenix.Auth.ServiceLayer.Contract

@@ -31,7 +31,7 @@ namespace Ixdenix.Auth.ServiceLayer.Sdk
 
             // Sign-in passes no token, since it is the call that obtains one; tokenName comes from
             // startup configuration.
-            return apiClient.CallApi<AppSignInResponse, AppSignInRequest>(url: url, actionName: "AppSignIn", data: request, token: null, tokenName: tokenName);
+            return apiClient.CallApi<AppSignInResponse, AppSignInRequest>(url, "AppSignIn", request, null, null, tokenName);
         }
     }
 }
