@@ -100,7 +100,11 @@ namespace Ixdenix.ObvoLia.BusinessLayer.Entities
         [EnumMember]
         UserSelected = 1,
         [EnumMember]
-        Identified = 2
+        Identified = 2,
+        [EnumMember]
+        PURCHASE = 3,
+        [EnumMember]
+        Owner = 4
     }
 
     [DataContract(Namespace = "Ixdenix.DataContract")]
@@ -150,7 +154,16 @@ namespace Ixdenix.ObvoLia.BusinessLayer.Entities
         ActiveProvision = 1,
 
         [EnumMember]
-        DisableProvision = 2
+        DisableProvision = 2,
+
+        [EnumMember]
+        SearchProduct = 3,
+
+        [EnumMember]
+        Offer = 4,
+
+        [EnumMember]
+        ProductOfTheWeek = 5
     }
 
     [DataContract(Namespace = "Ixdenix.DataContract")]
@@ -169,7 +182,9 @@ namespace Ixdenix.ObvoLia.BusinessLayer.Entities
         [EnumMember]
         ByPurchaseDateDescPurchaseIdAsc = 3,
         [EnumMember]
-        ByPurchaseDateDescPurchaseIdDesc = 4
+        ByPurchaseDateDescPurchaseIdDesc = 4,
+        [EnumMember]
+        DATE = 5
     }
 
     public enum PurchaseStateType
