@@ -13,11 +13,8 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using Java.Lang;
-using Java.Util.Concurrent;
 using Ixdenix.Ccl.Http;
-using Ixdenix.Api.ServiceLayer.Contract.Data;
 using Ixdenix.ObvoLia.BusinessLayer.Entities;
-using Ixdenix.ObvoLia.BusinessLayer.Data;
 
 
 namespace Ixdenix.ObvoLia.Clients.Android

@@ -11,7 +11,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 {
 	/// <summary>
 	/// List adapter for the feed with two row layouts: organization rows for entries of type
-	/// ClientOrganizations, and product rows for everything else. Rows are filled in two passes:
+	/// Organization, and product rows for everything else. Rows are filled in two passes:
 	/// placeholders are set at once, and a thread-pool job then fetches the data and sets it on the
 	/// UI thread.
 	/// </summary>
@@ -73,7 +73,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 		}
 		public override int GetItemViewType(int position)
 		{
-			if (this.products[position].RelationTypeId == SuggestedProductRelationType.ClientOrganizations)
+			if (this.products[position].RelationTypeId == SuggestedProductRelationType.Organization)
 			{
 				return 0; //organization view
 			}
@@ -92,7 +92,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-			if (this.products[position].RelationTypeId == SuggestedProductRelationType.ClientOrganizations)
+			if (this.products[position].RelationTypeId == SuggestedProductRelationType.Organization)
 			{
 				return GetOrganizationView(position, convertView, parent);
 			}

@@ -1,7 +1,6 @@
 using System;
 using Android.Content;
 using System.Collections.Generic;
-using Ixdenix.Api.ServiceLayer.Contract.Data;
 using Android.App;
 
 namespace Ixdenix.ObvoLia.Clients.Android
@@ -24,7 +23,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 	{
         public string ConfigurationApiUrl
         {
-            get { return "https://api-pro.shopconfig.example/Obvolia/PooObvoLiaStartupService.svc"; }
+            get { return Environment.GetEnvironmentVariable("OBVOLIA_CONFIGURATION_API_URL") ?? "https://api-pro.shopconfig.example/Obvolia/PooObvoLiaStartupService.svc"; }
         }
 
         public string AppId

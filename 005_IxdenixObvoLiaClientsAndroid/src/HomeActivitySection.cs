@@ -1,4 +1,3 @@
-using Ixdenix.ObvoLia.ServiceLayer.Contract.Domain;
 using System.Net.NetworkInformation;
 
 using Android.App;
@@ -10,7 +9,6 @@ using Android.Widget;
 using Android.OS;
 using Android.Support.V4.Widget;
 using Android.Support.V4.App;
-using Android.Preferences;
 
 namespace Ixdenix.ObvoLia.Clients.Android
 {

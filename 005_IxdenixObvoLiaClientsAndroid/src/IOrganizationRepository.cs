@@ -10,7 +10,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
         event OnItemReadyEventHandler OnItemReady;
 
         OrganizationViewModel GetOrganization(Guid? organizationId);
-        IList<OrganizationViewModel> GetOrganizations(string searchTerms, long? startFrom, long? endWith);
-        IList<OrganizationViewModel> GetOrganizationFavorites(string searchTerms, long? startFrom, long? endWith);
+        IList<OrganizationViewModel> GetOrganizations(string searchTerms, long? start, long? end);
+        IList<OrganizationViewModel> GetOrganizationFavorites(string searchTerms, long? start, long? end);
     }
 }

@@ -12,7 +12,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
     event OnItemReadyEventHandler OnItemReady;
     event OnItemsReadyEventHandler OnItemsReady;
  
-    IList<OfferViewModel> GetProducts(string searchTerms, long? startFrom, long? endWith, decimal? lat, decimal? lng);
+    IList<OfferViewModel> GetProducts(string searchTerms, long? start, long? end, decimal? positionLat, decimal? positionLng);
     OfferViewModel GetProduct(Guid? productOrganizationId);
     IList<OfferViewModel> GetProvisionDetails(Guid? provisionId, int? startFrom, int? endWith);
     IList<OfferViewModel> GetSuggestedProducts(int? startFrom, int? endWith);

@@ -12,8 +12,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
         event OnItemReadyEventHandler OnItemReady;
        
         ProvisionViewModel GetProvisionById(Guid? provisionId);
-        IList<ProvisionViewModel> GetProvisions(ProvisionType? provisionType);
-        void CreateProvision(string provisionDesc, ProvisionType? provisionType);
+        IList<ProvisionViewModel> GetProvisions(ProvisionType? provisionType = null);
+        void CreateProvision(string payload, ProvisionType? type);
         void DeleteProvision(Guid? provisionId);
         void ArchiveProvision(Guid? provisionId);
         void ProvisionUnarchive(Guid? provisionId);

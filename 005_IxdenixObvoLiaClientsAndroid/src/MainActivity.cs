@@ -16,7 +16,6 @@ using Ixdenix.Alert.BusinessLayer.Entities;
 using Ixdenix.Auth.ServiceLayer.Sdk;
 using Ixdenix.Auth.ServiceLayer.Contract;
 using Ixdenix.Ccl.Http;
-using Android.Content.PM;
 using Ixdenix.Api.ServiceLayer.Contract;
 using Ixdenix.Api.ServiceLayer.Sdk;
 using Ixdenix.ObvoLia.ServiceLayer.Sdk;
@@ -339,7 +338,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
           {
             Device = deviceId,
             Token = id,
-            TokenType = NotificationDeliveryType.AndroidPush
+            TokenType = NotificationDeliveryType.Android
           });
 
       };  // subscribe to the event
@@ -385,7 +384,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
   /// Reads query parameters from a URL without full URI parsing. Names match without regard to
   /// case.
   /// </summary>
-  public class RequestUtilities : global::Ixdenix.Ccl.Http.IRequestUtilities
+  public class RequestUtilities : IRequestUtilities
   {
     /// <summary>
     /// Returns the whole "name=value" pair, not just the value. A null URL gives null, and an empty

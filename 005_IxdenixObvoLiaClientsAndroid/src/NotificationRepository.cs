@@ -47,7 +47,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             {
                 Device = deviceId,
                 Token = registrationId,
-                TokenType = NotificationDeliveryType.ANDROID,
+                TokenType = NotificationDeliveryType.Android,
             });
         }
 
@@ -70,7 +70,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
                     var result = ownerService.NotificationGetList(appToken, userToken, new NotificationGetListRequest()
                     {
-                        NotificationDeliveryType = NotificationDeliveryType.ANDROID,
+                        NotificationDeliveryType = NotificationDeliveryType.Android,
                         StartIndex = startIndex,
                         EndIndex = endIndex
                     });

@@ -132,7 +132,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 // Only personal offers open a details screen; other notification types do nothing
                 // on tap.
                 var notification = ((NotificationListAdapter)notificationListView.Adapter)[e.Position].Notification;
-                if (notification.NotificationTypeId == NotificationType.PersonalOffer) 
+                if (notification.NotificationTypeId == NotificationType.SuggestedProductFound) 
                 {
                     var intent = new Intent(this, typeof(ProvisionDetailsActivity));
                     intent.PutExtra("provisionId",notification.NotificationObjectId.ToString());

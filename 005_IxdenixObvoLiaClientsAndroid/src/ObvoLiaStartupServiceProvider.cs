@@ -1,5 +1,4 @@
 using System;
-using Ixdenix.Api.ServiceLayer.Contract.Data;
 using Ixdenix.Api.ServiceLayer.Sdk;
 namespace Ixdenix.ObvoLia.Clients.Android
 {

@@ -19,7 +19,7 @@ using Ixdenix.ObvoLia.BusinessLayer.Entities;
 namespace Ixdenix.ObvoLia.Clients.Android
 {
     /// <summary>
-    /// List adapter for offers, using two row layouts: organization rows for NearOrganization
+    /// List adapter for offers, using two row layouts: organization rows for Organization
     /// offers and product rows for all others. Each row fills its basic fields at once, then loads
     /// details and images on a thread-pool thread and applies them on the UI thread.
     /// </summary>
@@ -134,7 +134,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// </summary>
         public override int GetItemViewType(int position)
         {
-            if (products[position].RelationTypeId == SuggestedProductRelationType.NearOrganization)
+            if (products[position].RelationTypeId == SuggestedProductRelationType.Organization)
                 return 0;
             else
                 return 1;
@@ -158,7 +158,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
         public override View GetView(int position,
             View convertView, ViewGroup parent)
         {
-            if (products[position].RelationTypeId == SuggestedProductRelationType.NearOrganization)
+            if (products[position].RelationTypeId == SuggestedProductRelationType.Organization)
                 return GetOrganizationView(position, convertView, parent);
             else
                 return GetProductView(position, convertView, parent);

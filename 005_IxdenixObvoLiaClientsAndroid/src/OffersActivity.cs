@@ -512,8 +512,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         var productData = localProductOrganizationRepository.GetProduct(product.ProductOrganizationId);
                         localImageLoader.Load(
                                 fileId: productData.Item.Photos[0].FileId,
-                                fileXOffset: productData.Item.Photos[0].FileXOffset,
-                                fileYOffset: productData.Item.Photos[0].FileYOffset
+                                xOffset: productData.Item.Photos[0].FileXOffset,
+                                yOffset: productData.Item.Photos[0].FileYOffset
                         );
                     }
                     catch (Exception ex)

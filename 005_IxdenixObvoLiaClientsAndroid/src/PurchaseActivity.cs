@@ -9,10 +9,7 @@ using Android.Widget;
 using Android.Net;
 using Android.Graphics;
 
-using Ixdenix.ObvoLia.BusinessLayer.Data;
 using Ixdenix.ObvoLia.ServiceLayer.Contract.Data;
-using Ixdenix.Auth.ServiceLayer.Contract.Data;
-using Ixdenix.Ccl.Http.Images;
 
 
 namespace Ixdenix.ObvoLia.Clients.Android {

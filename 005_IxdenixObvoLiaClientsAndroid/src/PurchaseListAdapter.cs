@@ -3,9 +3,6 @@ using Android.App;
 using Android.Views;
 using Android.Widget;
 using System.Collections.Generic;
-using Ixdenix.ObvoLia.BusinessLayer.Data;
-using Ixdenix.Api.BusinessLayer.Data;
-using Ixdenix.ObvoLia.BusinessLayer.Core;
 using Ixdenix.Api.ServiceLayer.Sdk;
 using Ixdenix.ObvoLia.ServiceLayer.Sdk;
 

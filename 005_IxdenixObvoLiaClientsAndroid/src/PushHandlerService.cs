@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.Util;
 using PushSharp.Client;
-using Android.Content.PM;
 using Ixdenix.Api.ServiceLayer.Sdk;
 using Ixdenix.Alert.ServiceLayer.Sdk;
 using Ixdenix.Auth.ServiceLayer.Sdk;
@@ -181,7 +180,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
           PendingIntentFlags.UpdateCurrent);
 
       // A fixed id of 1 means each purchase notification replaces the previous one.
-      var notification = new Notification(17301647, title);
+      var notification = new global::Android.App.Notification(17301647, title);
 
       notification.Flags = global::Android.App.NotificationFlags.AutoCancel;
 

@@ -74,6 +74,21 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			// aapt resource value: 0x7f02000f
 			public const int shopsFavorite = 2130837519;
 			
+			// aapt resource value: 0x7f020010
+			public const int blue = 2130837520;
+			
+			// aapt resource value: 0x7f020011
+			public const int loader404 = 2130837521;
+			
+			// aapt resource value: 0x7f020012
+			public const int noimage = 2130837522;
+			
+			// aapt resource value: 0x7f020013
+			public const int start = 2130837523;
+			
+			// aapt resource value: 0x7f020014
+			public const int stop = 2130837524;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -184,6 +199,174 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			// aapt resource value: 0x7f060016
 			public const int webView = 2131099670;
 			
+			// aapt resource value: 0x7f060021
+			public const int about_organization = 2131099681;
+			
+			// aapt resource value: 0x7f060022
+			public const int ArchiveButton = 2131099682;
+			
+			// aapt resource value: 0x7f060023
+			public const int btnLogout = 2131099683;
+			
+			// aapt resource value: 0x7f060024
+			public const int btnSearch = 2131099684;
+			
+			// aapt resource value: 0x7f060025
+			public const int call_button = 2131099685;
+			
+			// aapt resource value: 0x7f060026
+			public const int date = 2131099686;
+			
+			// aapt resource value: 0x7f060027
+			public const int DateFlagCaption = 2131099687;
+			
+			// aapt resource value: 0x7f060028
+			public const int desc_organization = 2131099688;
+			
+			// aapt resource value: 0x7f060029
+			public const int DisableButton = 2131099689;
+			
+			// aapt resource value: 0x7f06002a
+			public const int discount = 2131099690;
+			
+			// aapt resource value: 0x7f06002b
+			public const int emptyresult = 2131099691;
+			
+			// aapt resource value: 0x7f06002c
+			public const int fullprice = 2131099692;
+			
+			// aapt resource value: 0x7f06002d
+			public const int fullPrice = 2131099693;
+			
+			// aapt resource value: 0x7f06002e
+			public const int header = 2131099694;
+			
+			// aapt resource value: 0x7f06002f
+			public const int img = 2131099695;
+			
+			// aapt resource value: 0x7f060030
+			public const int insertButton = 2131099696;
+			
+			// aapt resource value: 0x7f060031
+			public const int list_image = 2131099697;
+			
+			// aapt resource value: 0x7f060032
+			public const int listprovision = 2131099698;
+			
+			// aapt resource value: 0x7f060033
+			public const int mainmenu_feeds = 2131099699;
+			
+			// aapt resource value: 0x7f060034
+			public const int mainmenu_notifications = 2131099700;
+			
+			// aapt resource value: 0x7f060035
+			public const int mainmenu_offers = 2131099701;
+			
+			// aapt resource value: 0x7f060036
+			public const int mainmenu_provisions = 2131099702;
+			
+			// aapt resource value: 0x7f060037
+			public const int MessageText = 2131099703;
+			
+			// aapt resource value: 0x7f060038
+			public const int NewFlagCaption = 2131099704;
+			
+			// aapt resource value: 0x7f060039
+			public const int offersEmptyResult = 2131099705;
+			
+			// aapt resource value: 0x7f06003a
+			public const int offersListView = 2131099706;
+			
+			// aapt resource value: 0x7f06003b
+			public const int offersLoader = 2131099707;
+			
+			// aapt resource value: 0x7f06003c
+			public const int offersSearchButton = 2131099708;
+			
+			// aapt resource value: 0x7f06003d
+			public const int offersSearchText = 2131099709;
+			
+			// aapt resource value: 0x7f06003e
+			public const int organization_image = 2131099710;
+			
+			// aapt resource value: 0x7f06003f
+			public const int organizationimg = 2131099711;
+			
+			// aapt resource value: 0x7f060040
+			public const int organizations = 2131099712;
+			
+			// aapt resource value: 0x7f060041
+			public const int phone_number_text = 2131099713;
+			
+			// aapt resource value: 0x7f060042
+			public const int price = 2131099714;
+			
+			// aapt resource value: 0x7f060043
+			public const int product_image = 2131099715;
+			
+			// aapt resource value: 0x7f060044
+			public const int product_name = 2131099716;
+			
+			// aapt resource value: 0x7f060045
+			public const int products_list = 2131099717;
+			
+			// aapt resource value: 0x7f060046
+			public const int provisionText = 2131099718;
+			
+			// aapt resource value: 0x7f060047
+			public const int purchase_name = 2131099719;
+			
+			// aapt resource value: 0x7f060048
+			public const int purchase_price = 2131099720;
+			
+			// aapt resource value: 0x7f060049
+			public const int refresher1 = 2131099721;
+			
+			// aapt resource value: 0x7f06004a
+			public const int search_button = 2131099722;
+			
+			// aapt resource value: 0x7f06004b
+			public const int searchProduct = 2131099723;
+			
+			// aapt resource value: 0x7f06004c
+			public const int searchProductFavorite = 2131099724;
+			
+			// aapt resource value: 0x7f06004d
+			public const int searchShop = 2131099725;
+			
+			// aapt resource value: 0x7f06004e
+			public const int searchShopFavorite = 2131099726;
+			
+			// aapt resource value: 0x7f06004f
+			public const int searchText = 2131099727;
+			
+			// aapt resource value: 0x7f060050
+			public const int status_text = 2131099728;
+			
+			// aapt resource value: 0x7f060051
+			public const int text_search = 2131099729;
+			
+			// aapt resource value: 0x7f060052
+			public const int total_desc = 2131099730;
+			
+			// aapt resource value: 0x7f060053
+			public const int txt = 2131099731;
+			
+			// aapt resource value: 0x7f060054
+			public const int txtcity = 2131099732;
+			
+			// aapt resource value: 0x7f060055
+			public const int txtdescription = 2131099733;
+			
+			// aapt resource value: 0x7f060056
+			public const int txtDescription = 2131099734;
+			
+			// aapt resource value: 0x7f060057
+			public const int txtname = 2131099735;
+			
+			// aapt resource value: 0x7f060058
+			public const int wb = 2131099736;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -240,6 +423,54 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			// aapt resource value: 0x7f03000e
 			public const int ShowcaseView = 2130903054;
 			
+			// aapt resource value: 0x7f03000f
+			public const int feed = 2130903055;
+			
+			// aapt resource value: 0x7f030010
+			public const int FeedsActivity = 2130903056;
+			
+			// aapt resource value: 0x7f030011
+			public const int Login = 2130903057;
+			
+			// aapt resource value: 0x7f030012
+			public const int Logout = 2130903058;
+			
+			// aapt resource value: 0x7f030013
+			public const int Notification = 2130903059;
+			
+			// aapt resource value: 0x7f030014
+			public const int Notifications = 2130903060;
+			
+			// aapt resource value: 0x7f030015
+			public const int Offers = 2130903061;
+			
+			// aapt resource value: 0x7f030016
+			public const int organization_feed = 2130903062;
+			
+			// aapt resource value: 0x7f030017
+			public const int OrganizationOffer = 2130903063;
+			
+			// aapt resource value: 0x7f030018
+			public const int ProductContent = 2130903064;
+			
+			// aapt resource value: 0x7f030019
+			public const int ProductOffer = 2130903065;
+			
+			// aapt resource value: 0x7f03001a
+			public const int productsfavorite_list = 2130903066;
+			
+			// aapt resource value: 0x7f03001b
+			public const int Provision = 2130903067;
+			
+			// aapt resource value: 0x7f03001c
+			public const int ProvisionDetailsContent = 2130903068;
+			
+			// aapt resource value: 0x7f03001d
+			public const int ProvisionListItem = 2130903069;
+			
+			// aapt resource value: 0x7f03001e
+			public const int ShopContent = 2130903070;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -253,6 +484,9 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			
 			// aapt resource value: 0x7f050000
 			public const int toolbar = 2131034112;
+			
+			// aapt resource value: 0x7f050001
+			public const int MainMenu = 2131034113;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

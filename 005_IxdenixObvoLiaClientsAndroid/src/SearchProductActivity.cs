@@ -6,7 +6,6 @@ using Android.Widget;
 using Android.Content;
 using Android.Runtime;
 using Android.Webkit;
-using Android.Hardware;
 using Android.Views.InputMethods;
 using Ixdenix.Api.ServiceLayer.Sdk;
 using Ixdenix.Api.ServiceLayer.Contract;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using System.Threading;
 using Android.Media;
-using Android.Telephony;
 using Android.Content;
 using Android.App;
 using Android.Provider;
@@ -187,13 +186,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
           disableProvisionButton.Clickable = true;
 
           if (item.Provision.TypeId
-            == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.Active)
+            == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.ActiveProvision)
           {
             tasksStatusField.SetTextColor(global::Android.Graphics.Color.ParseColor("#ff000000"));
             disableProvisionButton.SetImageResource(Resource.Drawable.stop);
           }
           else if (item.Provision.TypeId
-            == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.Inactive)
+            == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.DisableProvision)
           {
             tasksStatusField.SetTextColor(global::Android.Graphics.Color.Gray);
             disableProvisionButton.SetImageResource(Resource.Drawable.start);
@@ -240,18 +239,18 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     ProvisionViewModel data = button.Tag as ProvisionViewModel;
 
                     if (data.Provision.TypeId
-                      == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.Active)
+                      == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.ActiveProvision)
                     {
-                      data.Provision.TypeId = Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.Inactive;
+                      data.Provision.TypeId = Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.DisableProvision;
                       // These captured views belong to the row that attached the handler; the
                       // NotifyDataSetChanged that follows rebinds all visible rows.
                       tasksStatusField.SetTextColor(global::Android.Graphics.Color.Gray);
                       disableProvisionButton.SetImageResource(Resource.Drawable.start);
                     }
                     else if (data.Provision.TypeId
-                      == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.Inactive)
+                      == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.DisableProvision)
                     {
-                      data.Provision.TypeId = Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.Active;
+                      data.Provision.TypeId = Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.ActiveProvision;
                       tasksStatusField.SetTextColor(global::Android.Graphics.Color.ParseColor("#ff000000"));
                       disableProvisionButton.SetImageResource(Resource.Drawable.stop);
                     }
@@ -265,12 +264,12 @@ namespace Ixdenix.ObvoLia.Clients.Android
                       try
                       {
                         if (data.Provision.TypeId
-                          == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.Active)
+                          == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.ActiveProvision)
                         {
                           provisionRepository.ArchiveProvision(data.ProvisionId);
                         }
                         else if (data.Provision.TypeId
-                          == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.Inactive)
+                          == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.DisableProvision)
                         {
                           provisionRepository.ProvisionUnarchive(data.ProvisionId);
                         }

@@ -1,0 +1,30 @@
+using Ixdenix.ObvoLia.Clients.Android;
+using Xunit;
+
+namespace Ixdenix.Tests
+{
+    public class ClientTests
+    {
+        [Fact]
+        public void SignInRedirectGivesTheUserToken()
+        {
+            var utilities = new RequestUtilities();
+
+            Assert.Equal("u42", utilities.GetQueryParameterValue("http://localhost/Auth/SignIn?back=/x?a=b=c&ObvoliaToken=u42#top", "obvoliatoken"));
+            Assert.Null(utilities.GetQueryParameterValue("http://localhost/Auth/SignIn?login=", "obvoliatoken"));
+        }
+
+        [Fact]
+        public void CacheKeepsValuesUntilItsPrefixIsDropped()
+        {
+            var cache = new CacheProvider(System.TimeSpan.FromMinutes(5));
+            int calls = 0;
+            System.Func<string> load = () => "page" + ++calls;
+
+            Assert.Equal("page1", cache.GetFromCache(load, "ClientTests.List", 1, 20));
+            Assert.Equal("page1", cache.GetFromCache(load, "ClientTests.List", 1, 20));
+            cache.DeleteBase("ClientTests.");
+            Assert.Equal("page2", cache.GetFromCache(load, "ClientTests.List", 1, 20));
+        }
+    }
+}
