@@ -470,6 +470,33 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			
 			// aapt resource value: 0x7f03001e
 			public const int ShopContent = 2130903070;
+
+			// aapt resource value: 0x7f03001f
+			public const int Home = 2130903071;
+
+			// aapt resource value: 0x7f030020
+			public const int Main = 2130903072;
+
+			// aapt resource value: 0x7f030021
+			public const int Organization = 2130903073;
+
+			// aapt resource value: 0x7f030022
+			public const int OrganizationListItem = 2130903074;
+
+			// aapt resource value: 0x7f030023
+			public const int Product1 = 2130903075;
+
+			// aapt resource value: 0x7f030024
+			public const int Purchase = 2130903076;
+
+			// aapt resource value: 0x7f030025
+			public const int PurchaseListItem = 2130903077;
+
+			// aapt resource value: 0x7f030026
+			public const int Purchases = 2130903078;
+
+			// aapt resource value: 0x7f030027
+			public const int SearchShops = 2130903079;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
