@@ -17,6 +17,37 @@ using Stopwatch = System.Diagnostics.Stopwatch;
 
 namespace Android
 {
+    /// <summary>Counts the process's HTTP requests in flight (System.Net.Http events): the app's background work waits on them.</summary>
+    class HttpRequests : System.Diagnostics.Tracing.EventListener
+    {
+        static HttpRequests listener;
+        static int inFlight;
+
+        public static int InFlight
+        {
+            get { return Volatile.Read(ref inFlight); }
+        }
+
+        public static void Watch()
+        {
+            lock (typeof(HttpRequests))
+            {
+                if (listener == null) listener = new HttpRequests();
+            }
+        }
+
+        protected override void OnEventSourceCreated(System.Diagnostics.Tracing.EventSource source)
+        {
+            if (source.Name == "System.Net.Http") this.EnableEvents(source, System.Diagnostics.Tracing.EventLevel.Informational);
+        }
+
+        protected override void OnEventWritten(System.Diagnostics.Tracing.EventWrittenEventArgs e)
+        {
+            if (e.EventName == "RequestStart") Interlocked.Increment(ref inFlight);
+            else if (e.EventName == "RequestStop" && Interlocked.Decrement(ref inFlight) < 0) Interlocked.Exchange(ref inFlight, 0);
+        }
+    }
+
     /// <summary>
     /// The hooks a host program (the device) uses to play the phone around the app:
     /// set <see cref="DataFolder"/>, <see cref="AppFolder"/> and <see cref="ClientAssembly"/>, call
@@ -121,16 +152,16 @@ namespace Android
             }
         }
 
-        /// <summary>Runs UI work until the queue, page loads, push handling and the thread pool have been quiet for quietMs; false on timeout.</summary>
+        /// <summary>Runs UI work until the queue, page loads, push handling, queued thread-pool work and HTTP requests have been quiet for quietMs; false on timeout.</summary>
         public static bool RunUntilIdle(int quietMs = 300, int timeoutMs = 30000)
         {
+            HttpRequests.Watch();
             var clock = Stopwatch.StartNew();
             long quietSince = 0;
-            long completed = ThreadPool.CompletedWorkItemCount;
             while (clock.ElapsedMilliseconds < timeoutMs)
             {
-                bool working = RunPending() > 0 || Volatile.Read(ref busy) > 0 || ThreadPool.PendingWorkItemCount > 0 || ThreadPool.CompletedWorkItemCount != completed;
-                completed = ThreadPool.CompletedWorkItemCount;
+                // Thread-pool completions are not counted: a test host's own timers keep them ticking.
+                bool working = RunPending() > 0 || Volatile.Read(ref busy) > 0 || ThreadPool.PendingWorkItemCount > 0 || HttpRequests.InFlight > 0;
                 if (working) quietSince = clock.ElapsedMilliseconds;
                 else if (clock.ElapsedMilliseconds - quietSince >= quietMs) return true;
                 Thread.Sleep(10);
