@@ -104,9 +104,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
             refresher.Refresh += (s, e) => {
                 if (connectionInfo.IsConnected())
                 {
-                    // The cached product list is cleared only when online. An offline refresh can
+                    // The cached offers list is cleared only when online. An offline refresh can
                     // then still be served from the cache instead of ending up empty.
-                    cacheProvider.DeleteBase("OwnerService.ProductGetLastByProductOrganization");
+                    cacheProvider.DeleteBase("OwnerService.ProductGetByPosition");
                 }
                 // A refresh always shows the unfiltered list, so the search box is cleared to
                 // match it.

@@ -204,6 +204,9 @@ namespace Android.Widget
             this.rows = rows;
             this.rowTypes = rowTypes;
             this.FirstVisiblePosition = Math.Max(0, Math.Min(this.FirstVisiblePosition, this.Count - VisibleRowCount));
+            // As on Android, every layout tells the scroll listener which rows now show.
+            var scroll = this.Scroll;
+            if (scroll != null) scroll(this, new ScrollEventArgs(this, this.FirstVisiblePosition, this.LastVisiblePosition - this.FirstVisiblePosition + 1, this.Count));
         }
 
         public class ScrollEventArgs : EventArgs
