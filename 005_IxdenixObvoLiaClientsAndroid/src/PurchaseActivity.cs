@@ -46,6 +46,10 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			new PurchaseRepository()) {
 		}
 
+		protected override void OnCreateEmptyContent (Bundle savedInstanceState) {
+			this.SetContentView (Resource.Layout.Purchase);
+		}
+
 		protected override void OnCreate (Bundle bundle) {
 			base.OnCreate (bundle);
 

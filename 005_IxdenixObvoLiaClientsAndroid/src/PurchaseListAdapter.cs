@@ -76,7 +76,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
         {
             try
             {
-                View view = null;
+                View view = convertView ?? this.context.LayoutInflater.Inflate(Resource.Layout.PurchaseListItem, parent, false);
 
                 if (view == null) 
                 {

@@ -68,6 +68,10 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			// prevent from going back //
 		}
 
+		protected override void OnCreateEmptyContent (Bundle savedInstanceState) {
+			this.SetContentView (Resource.Layout.Purchases);
+		}
+
 		protected override void OnCreate (Bundle savedInstanceState) {
 			base.OnCreate (savedInstanceState);
 
@@ -86,7 +90,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			DateTime dateTo = DateTime.UtcNow.AddDays (1).Date;
 
 			EditText textSearch = this.FindViewById<EditText>(Resource.Id.text_search);
-			ListView productListView = null;
+			ListView productListView = this.FindViewById<ListView>(Resource.Id.productListView);
 			productListView.ItemClick += (sender, e) => {
 				Intent intent = new Intent(this, typeof(PurchaseActivity));
 				Guid? purchaseId = (productListView.Adapter as PurchaseListAdapter)[e.Position].PurchaseId;

@@ -258,7 +258,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     NotifyDataSetChanged();
 
                     // Runs after the local TypeId has been flipped, so it branches on the new
-                    // state.
+                    // state: a provision made active is unarchived, one made inactive archived.
                     ThreadPool.QueueUserWorkItem((o) =>
                     {
                       try
@@ -266,12 +266,12 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         if (data.Provision.TypeId
                           == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.ActiveProvision)
                         {
-                          provisionRepository.ArchiveProvision(data.ProvisionId);
+                          provisionRepository.ProvisionUnarchive(data.ProvisionId);
                         }
                         else if (data.Provision.TypeId
                           == Ixdenix.ObvoLia.BusinessLayer.Entities.ProvisionType.DisableProvision)
                         {
-                          provisionRepository.ProvisionUnarchive(data.ProvisionId);
+                          provisionRepository.ArchiveProvision(data.ProvisionId);
                         }
                       }
                       catch (Exception ex)
