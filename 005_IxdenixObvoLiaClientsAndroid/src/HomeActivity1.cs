@@ -51,6 +51,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
 			StartActivity(startMain);
 		}
 
+		protected override void OnCreateEmptyContent(Bundle savedInstanceState)
+		{
+			SetContentView(Resource.Layout.Home);
+		}
+
 		protected override void OnCreate (Bundle savedInstanceState)
 		{
 			base.OnCreate (savedInstanceState);

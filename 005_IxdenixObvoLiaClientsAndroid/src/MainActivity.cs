@@ -243,6 +243,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
     protected override void OnCreate(Bundle bundle)
     {
       base.OnCreate(bundle);
+      SetContentView(Resource.Layout.Main);
 
       InitializeLocationManager();
 
@@ -309,7 +310,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
       clipboard.PrimaryClip = clip;
 
       EditText phoneNumberText = FindViewById<EditText>(Resource.Id.phone_number_text);
-      WebView loginView = FindViewById<WebView>(Resource.Layout.Login);
+      WebView loginView = FindViewById<WebView>(Resource.Id.wb);
 
       LoginWebViewClient loginWebViewClient = new LoginWebViewClient();
       // Runs after the login page authenticates. The user token is read from the page URL, and the

@@ -51,6 +51,10 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			new OrganizationRepository()) {
 		}
 
+		protected override void OnCreateEmptyContent (Bundle savedInstanceState) {
+			this.SetContentView (Resource.Layout.Organization);
+		}
+
 		protected override void OnCreate (Bundle bundle) {
 			base.OnCreate (bundle);
 

@@ -76,7 +76,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 			
 			try
 			{
-                View view = null;
+                View view = convertView ?? context.LayoutInflater.Inflate(Resource.Layout.OrganizationListItem, parent, false);
 				if (view == null) return null;
                 var offer = organizations[position];
                 if (offer == null) return view;

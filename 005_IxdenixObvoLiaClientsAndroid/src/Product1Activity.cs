@@ -48,6 +48,10 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			new ProductOrganizationRepository()) {
 		}
 
+		protected override void OnCreateEmptyContent (Bundle savedInstanceState) {
+			this.SetContentView (Resource.Layout.Product1);
+		}
+
 		protected override void OnCreate (Bundle bundle) {
 			base.OnCreate (bundle);
 
@@ -61,7 +65,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			var nameTxt = this.FindViewById<TextView> (Resource.Id.product_name);
 			var descTxt = this.FindViewById<TextView> (Resource.Id.desc_organization);
 			var photoImg = this.FindViewById<ImageView> (Resource.Id.product_image);
-			ImageView logoImg1 = null;
+			var logoImg1 = this.FindViewById<ImageView> (Resource.Id.organizationImage);
 
 			nameTxt.SetText(product.Item.Info.Name, TextView.BufferType.Normal);
 			descTxt.SetText(product.Item.Info.Desc, TextView.BufferType.Normal);

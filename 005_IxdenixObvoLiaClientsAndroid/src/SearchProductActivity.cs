@@ -72,7 +72,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     // The dialog is kept in a captured variable so the WebView load and error
                     // handlers can hide it later.
                     progressDialog = ProgressDialog.Show(this, "Attendi...", "Cerchiamo i prodoti...", true);
-                    GetSearchStr(searchTerms);                    
+                    FindViewById<WebView>(Resource.Id.webView).LoadUrl(GetSearchStr(searchTerms));
                 }
                 catch (ApiEmptyResult)
                 {
@@ -84,6 +84,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
     		};
 
 			var webView = new WebViewClientEventBased();
+            FindViewById<WebView>(Resource.Id.webView).SetWebViewClient(webView);
 
             CookieManager.Instance.SetAcceptCookie(true);
 
@@ -117,7 +118,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             // format call.
             try
             {
-                GetSearchStr(null);
+                FindViewById<WebView>(Resource.Id.webView).LoadUrl(GetSearchStr(null));
             }
             catch (ApiEmptyResult)
             {

@@ -60,6 +60,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
             return;
         }
 
+        protected override void OnCreateEmptyContent(Bundle savedInstanceState)
+        {
+            SetContentView(Resource.Layout.SearchShops);
+        }
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);

@@ -55,6 +55,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 return;
             }
 
+            SetContentView (Resource.Layout.OffersView);
 			ProgressDialog progressDialog = null;
 			EditText phoneNumberText = FindViewById<EditText>(Resource.Id.textSearch);
 			FindViewById<Button>(Resource.Id.buttonSearch).Click += (sender, e) => {
@@ -67,7 +68,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     // The dialog is kept in a captured variable so the WebView load and error
                     // handlers can hide it.
                     progressDialog = ProgressDialog.Show(this, "Attendi...", "Cerchiamo i negozi...", true);
-                    GetSearchStr(searchTerms);                    
+                    FindViewById<WebView>(Resource.Id.webView).LoadUrl(GetSearchStr(searchTerms));
                 }
                 catch (ApiEmptyResult)
                 {
@@ -79,6 +80,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
     		};
 
 			var webView = new WebViewClientEventBased();
+            FindViewById<WebView>(Resource.Id.webView).SetWebViewClient(webView);
 
             CookieManager.Instance.SetAcceptCookie(true);
 
@@ -109,7 +111,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             // Runs a first lookup with empty terms when the screen is created.
             try
             {
-                GetSearchStr(null);
+                FindViewById<WebView>(Resource.Id.webView).LoadUrl(GetSearchStr(null));
             }
             catch (ApiEmptyResult)
             {
@@ -145,9 +147,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 }
             }, "ObvoLiaStartupService.GetApis");
 
-            if (apiEndPoints.Result.AppSearchOffersUrlTemplate == null)
+            if (apiEndPoints.Result.AppSearchShopsUrlTemplate == null)
             {
-                throw new Exception("AppSearchOffersUrlTemplate is null");
+                throw new Exception("AppSearchShopsUrlTemplate is null");
             }
 
             return (string.Format(apiEndPoints.Result.AppSearchShopsUrlTemplate, searchTerms ?? string.Empty, string.Empty, string.Empty, string.Empty));

@@ -1,0 +1,171 @@
+using System;
+using System.IO;
+using System.Linq;
+using Ixdenix.ObvoLia.BusinessLayer.Entities;
+using Ixdenix.ObvoLia.Clients.Android;
+using Ixdenix.Stubs.Server;
+using Xunit;
+
+namespace Ixdenix.Tests
+{
+    /// <summary>
+    /// The home hub and the screens only it (or an intent) opens, on the device against the server.
+    /// </summary>
+    [Collection("Server")]
+    public class ScreensTests
+    {
+        readonly ServerFixture server;
+
+        public ScreensTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        Store Store
+        {
+            get { return this.server.Store; }
+        }
+
+        User UserOf(string login)
+        {
+            lock (this.Store)
+                return this.Store.Users.First(u => u.Login == login);
+        }
+
+        [Fact]
+        public void HomeButtonsOpenTheirScreens()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "home8");
+            foreach (var button in new[] { "searchProduct OffersActivity", "searchShop SearchShopsActivity", "searchProductFavorite SearchProductFavoriteActivity", "searchShopFavorite SearchShopsFavoriteActivity", "btnLogout LoginActivity" })
+            {
+                Assert.StartsWith("HomeActivity1\n", device.Execute("start HomeActivity1"));
+                Assert.StartsWith(button.Split(' ')[1] + "\n", device.Execute("tap " + button.Split(' ')[0]));
+            }
+        }
+
+        [Fact]
+        public void ShopSearchListsShopsPagesFavouritesAndOpensAShop()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "shops8");
+            lock (this.Store)
+                this.UserOf("shops8").FavouriteOrganizations.AddRange(this.Store.Organizations.Concat(this.Store.Organizations).Select(o => o.Id));
+
+            var shops = device.Execute("start SearchShopsActivity");
+            Assert.Contains("organizations ListView 6 rows", shops);
+            Assert.Contains("[5] productImage=f1000000-0000-4000-8000-000000000006", shops);
+            Assert.Contains("NameText=\"Enoteca Roma\" NotesText=\"Enoteca\"", shops);
+            device.Execute("type textSearch vini");
+            Assert.Contains("organizations ListView 1 rows", device.Execute("tap btnSearch"));
+            Assert.Contains("product_image ImageView image=f1000000-0000-4000-8000-000000000006", device.Execute("item organizations 0"));
+            Assert.Contains("product_name TextView \"Enoteca Roma\"\nabout_organization TextView \"Vini italiani, olio extravergine e prodotti tipici del Lazio.\"", device.Screen());
+
+            Assert.Contains("organizations ListView 10 rows", device.Execute("start SearchShopsFavoriteActivity"));
+            Assert.Contains("organizations ListView 12 rows", device.Execute("scroll organizations"));
+            Assert.StartsWith("OrganizationActivity\n", device.Execute("item organizations 11"));
+        }
+
+        [Fact]
+        public void FavouriteOffersListSearchPageAndOpenTheOffer()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "offers8");
+            lock (this.Store)
+                this.UserOf("offers8").FavouriteOffers.AddRange(this.Store.Offers.Take(12).Select(p => p.ProductOrganization.Id));
+
+            var offers = device.Execute("start SearchProductFavoriteActivity");
+            Assert.Contains("products_list ListView 10 rows", offers);
+            Assert.Contains("txt=\"Pane casereccio\"", offers);
+            Assert.Contains("products_list ListView 12 rows", device.Execute("scroll products_list"));
+            device.Execute("type text_search fumetto");
+            Assert.Contains("products_list ListView 1 rows", device.Execute("tap search_button"));
+            Assert.Contains("webView WebView " + this.server.BaseUrl + "/Web/Product/b0000000-0000-4000-8000-000000000010\n  page: Fumetto Tex", device.Execute("item products_list 0"));
+        }
+
+        [Fact]
+        public void LogoutEndsTheSessionAndAsksForSignIn()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "logout8");
+            var info = new GlobalInfo();
+            string token = info.GetUserToken();
+            var registration = this.Store.Devices[info.GetDeviceId()];
+
+            var screen = device.Execute("start LogoutActivity");
+
+            Assert.StartsWith("LoginActivity\n", screen);
+            Assert.Contains("form /Web/SignIn?login=", screen);
+            Assert.Null(info.GetUserToken());
+            lock (this.Store)
+            {
+                Assert.False(this.Store.UserTokens.ContainsKey(token));
+                // The ids were cleared, so the device registers again.
+                Assert.NotSame(registration, this.Store.Devices[info.GetDeviceId()]);
+            }
+        }
+
+        [Fact]
+        public void WebSearchScreensShowTheResultPageForTheTerms()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "mario");
+            Assert.Contains("webView WebView " + this.server.BaseUrl + "/Web/SearchOffers?q=&", device.Execute("start SearchProductActivity1"));
+            device.Execute("type textSearch pane");
+            var offers = device.Execute("tap buttonSearch");
+            Assert.Contains("page: Offerte: pane Pane casereccio € 4.00\n", offers);
+            Assert.DoesNotContain("\ndialog ", offers);
+
+            device.Execute("start SearchShopsActivity1");
+            device.Execute("type textSearch vini");
+            var shops = device.Execute("tap buttonSearch");
+            Assert.Contains("page: Negozi: vini Enoteca Roma , Roma\n", shops);
+            Assert.DoesNotContain("\ndialog ", shops);
+        }
+
+        [Fact]
+        public void Product1ShowsTheOffer()
+        {
+            var screen = DeviceFixture.SignedIn(this.server, "mario").Execute("start Product1Activity productOrganizationId=b0000000-0000-4000-8000-000000000001");
+
+            Assert.Contains("product_image ImageView image=f2000000-0000-4000-8000-000000000001", screen);
+            Assert.Contains("organizationImage ImageView image=f2000000-0000-4000-8000-000000000001", screen);
+            Assert.Contains("product_name TextView \"Pane casereccio\"\ndesc_organization TextView \"Pagnotta di pane casereccio da un chilo, farina di tipo 1\"", screen);
+        }
+
+        [Fact]
+        public void MainActivitySignsInAndAsksBeforeCalling()
+        {
+            var device = DeviceFixture.Fresh(this.server);
+            Assert.Contains("wb WebView " + this.server.BaseUrl + "/Web/SignIn", device.Execute("start MainActivity"));
+            device.Execute("open wb /Web/SignIn?login=caller8");
+            lock (this.Store)
+                Assert.Contains(this.Store.Devices.Values, d => d.Item2.User != null && d.Item2.User.Login == "caller8");
+
+            device.Execute("type phone_number_text 3331234567");
+            Assert.Contains("dialog \"Call 3331234567?\" [Call] [Cancel]", device.Execute("tap call_button"));
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                device.Execute("dialog Call");
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("[intent] android.intent.action.CALL tel:3331234567", output.ToString());
+        }
+
+        [Fact]
+        public void LocationUpdateReachesTheServer()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "walker8");
+            var user = this.UserOf("walker8");
+
+            device.Execute("location 45.4701 9.2001");
+
+            lock (this.Store)
+            {
+                Assert.Contains(this.Store.Positions, p => p.OwnerId == user.Id && p.Lat == 45.4701m && p.Lng == 9.2001m && p.TypeId == PositionTypeBaseData.PURCHASE);
+                Assert.Contains(this.Store.Alerts, a => a.Level == "INFO" && a.Message == "Location set by gps / 45.4701 / 9.2001");
+            }
+        }
+    }
+}
