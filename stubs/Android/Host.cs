@@ -384,9 +384,6 @@ namespace Android
             switch (element.Name.LocalName)
             {
                 case "LinearLayout": view = new LinearLayout(context); break;
-                case "RelativeLayout":
-                case "FrameLayout":
-                case "ScrollView": view = new ViewGroup(context); break;
                 case "TextView": view = new TextView(context); break;
                 case "EditText": view = new EditText(context); break;
                 case "Button": view = new Button(context); break;
@@ -407,8 +404,6 @@ namespace Android
             if (text != null && view is TextView) ((TextView)view).Text = text;
             var visibility = (string)element.Attribute(AndroidXml + "visibility");
             if (visibility == "gone") view.Visibility = ViewStates.Gone;
-            if (visibility == "invisible") view.Visibility = ViewStates.Invisible;
-            if ((string)element.Attribute(AndroidXml + "enabled") == "false") view.Enabled = false;
             foreach (var child in element.Elements())
             {
                 var group = view as ViewGroup;
