@@ -25,6 +25,25 @@ namespace Ixdenix.Tests
             Assert.Equal("page1", cache.GetFromCache(load, "ClientTests.List", 1, 20));
             cache.DeleteBase("ClientTests.");
             Assert.Equal("page2", cache.GetFromCache(load, "ClientTests.List", 1, 20));
+            // The base name and the parameters stay apart in the key.
+            Assert.Equal("page3", cache.GetFromCache(load, "ClientTests.List", 12));
+            Assert.Equal("page4", cache.GetFromCache(load, "ClientTests.List1", 2));
+        }
+
+        [Fact]
+        public void CacheDoesNotWaitForALoadThatEndedOrNeverRan()
+        {
+            var cache = new CacheProvider(System.TimeSpan.FromMinutes(5));
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+
+            cache.GetFromCache(() => "cached", "ClientTests.Hit");
+            cache.GetFromCache(() => "cached", "ClientTests.Hit");
+            cache.Delete("ClientTests.Hit");
+            Assert.Equal("again", cache.GetFromCache(() => "again", "ClientTests.Hit"));
+            Assert.Throws<System.TimeoutException>(() => cache.GetFromCache<string>(() => throw new System.TimeoutException(), "ClientTests.Failed"));
+            Assert.Equal("retried", cache.GetFromCache(() => "retried", "ClientTests.Failed"));
+
+            Assert.True(watch.Elapsed < System.TimeSpan.FromSeconds(4), watch.Elapsed.ToString());
         }
     }
 }

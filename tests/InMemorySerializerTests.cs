@@ -24,5 +24,18 @@ namespace Ixdenix.Tests
                 Assert.True(back.Provision.NotificationPresent);
             }
         }
+
+        [Fact]
+        public void BaseDataHoldsOnlyItsRolesAndWritesThemInTheContractNamespace()
+        {
+            var bundle = Ixdenix.ObvoLia.BusinessLayer.BaseDataFactory.Create(BaseDataRole.OpGroupHierarchy | BaseDataRole.PriceUnitOfMeasure);
+            bundle.PriceUnitOfMeasure[0].Symbol = "kg";
+
+            Assert.Null(bundle.Purpose);
+            Assert.NotNull(bundle.OpGroupHierarchy);
+            var xml = bundle.ToXml();
+            Assert.Contains("<PriceUnitOfMeasure><UnitOfMeasureBaseData>", xml);
+            Assert.Equal("kg", xml.FromXml<BaseData>().PriceUnitOfMeasure[0].Symbol);
+        }
     }
 }

@@ -81,6 +81,20 @@ namespace Ixdenix.Tests
         }
 
         [Fact]
+        public void FavouriteShopsAreEachUsersOwn()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "fav8");
+            lock (this.Store)
+                this.UserOf("fav8").FavouriteOrganizations.AddRange(this.Store.Organizations.Select(o => o.Id));
+            Assert.Contains("organizations ListView 6 rows", device.Execute("start SearchShopsFavoriteActivity"));
+
+            device.Execute("start LogoutActivity");
+            device.Execute("open wb " + this.server.Startup().GetApis().Result.UserAuthPageUrl + "?login=fav9");
+
+            Assert.Contains("organizations ListView 0 rows", device.Execute("start SearchShopsFavoriteActivity"));
+        }
+
+        [Fact]
         public void LogoutEndsTheSessionAndAsksForSignIn()
         {
             var device = DeviceFixture.SignedIn(this.server, "logout8");

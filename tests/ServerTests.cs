@@ -73,6 +73,21 @@ namespace Ixdenix.Tests
         }
 
         [Fact]
+        public void ProvisionRepositoryListsChangesAndPassesOnTheServersRefusal()
+        {
+            DeviceFixture.SignedIn(this.server, "lists8");
+            Ixdenix.ObvoLia.Clients.Android.IProvisionRepository repository = new Ixdenix.ObvoLia.Clients.Android.ProvisionRepository();
+            Assert.Empty(repository.GetProvisions(ProvisionType.ActiveProvision));
+
+            repository.CreateProvision("latte", ProvisionType.ActiveProvision);
+
+            Assert.Equal("latte", repository.GetProvisions(ProvisionType.ActiveProvision).Single().Provision.Desc);
+            lock (this.server.Store)
+                this.server.Store.UserTokens.Remove(new Ixdenix.ObvoLia.Clients.Android.GlobalInfo().GetUserToken());
+            Assert.Throws<OperationSecurityErrorException>(() => repository.GetProvisions());
+        }
+
+        [Fact]
         public void NotificationGetListShowsTheProvisionsNotification()
         {
             var app = this.server.AppToken();

@@ -1,7 +1,7 @@
 namespace Ixdenix.ObvoLia.BusinessLayer.Entities
 {
     /// <summary>
-    /// Long-based values, mostly powers of two, so roles can be combined as bits in a long mask.
+    /// Long-based values, all powers of two, so roles can be combined as bits in a long mask.
     /// </summary>
     public enum BaseDataRole : long
     {
@@ -24,7 +24,7 @@ namespace Ixdenix.ObvoLia.BusinessLayer.Entities
         EMPTY = 1024,
         OpGroupType = 2048,
         PeriodType = 4096,
-        OpGroupHierarchy = 8196,
+        OpGroupHierarchy = 8192,
         OpGroupVisibility = 16384,
         CostMovement = 32768,
         PurposeOwnerHierarchy = 65536,

@@ -5,6 +5,7 @@ namespace Ixdenix.ObvoLia.BusinessLayer.Entities
     /// <summary>
     /// A unit of measure keyed by UnitOfMeasureType, with symbol and description.
     /// </summary>
+    [DataContract(Namespace = "Ixdenix.DataContract")]
     public class UnitOfMeasureBaseData
     {
         [DataMember]

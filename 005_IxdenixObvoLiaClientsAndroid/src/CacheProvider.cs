@@ -61,9 +61,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
             pendingRequests.AddOrUpdate(key, true, (kay, exv) => { return true; });
 
-            if (localCache.ContainsKey(key))
+            CacheObject local;
+            if (localCache.TryGetValue(key, out local))
             {              
-                var local = localCache[key];
                 var isConnectionAvaible = IsConnected();
                 // A stale entry is dropped only when online; offline it is returned however old it
                 // is.
@@ -74,13 +74,25 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 }
                 else
                 {
+                    bool hit;
+                    pendingRequests.TryRemove(key, out hit);
                     return local.Data as T;
                 }
             }
 
-            // An exception from func propagates here, leaving the key in pendingRequests and the
-            // result uncached.
-            var result = func();
+            // An exception from func propagates here, with the key taken out of pendingRequests
+            // and the result uncached.
+            T result;
+            try
+            {
+                result = func();
+            }
+            catch
+            {
+                bool failed;
+                pendingRequests.TryRemove(key, out failed);
+                throw;
+            }
             localCache.AddOrUpdate(key, new CacheObject { Data = result, Inserted = DateTime.UtcNow }, (kay, exv) =>
             { return new CacheObject { Data = result, Inserted = DateTime.UtcNow }; });
 
@@ -109,7 +121,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
             var key = requiredPar;
             if (pars != null && pars.Length > 0)
-                key = key + pars.Aggregate((current, next) => current + "_" + next);
+                key = key + "_" + pars.Aggregate((current, next) => current + "_" + next);
 
             return UnificateKey(key);
         }

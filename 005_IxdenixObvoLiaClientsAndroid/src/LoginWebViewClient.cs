@@ -38,12 +38,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
         /// <summary>
         /// Keeps every navigation inside this WebView instead of handing it to an external browser,
-        /// so OnPageFinished sees each page.
+        /// so OnPageFinished sees each page; returning true tells the WebView the URL is already
+        /// being loaded, so it is loaded once.
         /// </summary>
         public override bool ShouldOverrideUrlLoading(WebView view, string url)
         {
             view.LoadUrl(url);
-            return false;
+            return true;
         }
     }
 

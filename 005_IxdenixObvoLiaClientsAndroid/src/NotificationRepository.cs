@@ -52,8 +52,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
         }
 
         /// <summary>
-        /// The cache key pairs the two indexes, for example indexes 0 and 10 give
-        /// "NotificationService.NotificationGetList0_10".
+        /// The cache key pairs the user token with the two indexes, for example indexes 0 and 10 give
+        /// "NotificationService.NotificationGetList_" + the user token + "_0_10".
         /// </summary>
         public IList<NotificationViewModel> GetNotifications(int? startIndex, int? endIndex)
         {
@@ -107,7 +107,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     throw;
                 }
 
-            }, "NotificationService.NotificationGetList", new object[] {  startIndex, endIndex});
+            }, "NotificationService.NotificationGetList", new object[] {  userToken, startIndex, endIndex});
 
 
             if (loadedFromCache)

@@ -137,8 +137,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 				try
 				{
 					// Same flow as GetOrganizations, but over the user's favorites. The cache key
-					// does not include the user token, so favorites can be served from another
-					// user's cached entry.
+					// includes the user token, so each user gets only their own favorites.
 					var entities = ownerService.FavoriteOrganizationGetIds(appToken, userToken, new FavoriteOrganizationGetIdsRequest
 					{
 						Query = searchTerms,
@@ -164,7 +163,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 				{
 					throw;
 				}
-			}, "OwnerService.FavoriteOrganizationGetIds", searchTerms, startFrom, endWith);
+			}, "OwnerService.FavoriteOrganizationGetIds", userToken, searchTerms, startFrom, endWith);
 
 			if (loadedFromCache)
 			{

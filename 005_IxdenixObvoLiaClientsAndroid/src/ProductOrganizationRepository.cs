@@ -431,7 +431,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
                     throw;
                 }
-            }, "OwnerService.ProvisionSuggestedProductGetByOwner", startFrom, endWith);
+            }, "OwnerService.ProvisionSuggestedProductGetByOwner", userToken, startFrom, endWith);
 
             // Cache hit: both events replayed so subscribers see the same sequence as on a fresh
             // load.
@@ -528,7 +528,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                                          logger.Log(ex.ToString(), "ERROR");
                                                                          throw new ApiEmptyResult();
                                                                      }
-                                                                 }, "OwnerService.FavoriteProductGetByPosition", searchTerms, startFrom, endWith);
+                                                                 }, "OwnerService.FavoriteProductGetByPosition", userToken, searchTerms, startFrom, endWith);
 
             // Cache hit: only per-item events are replayed, matching the fresh path.
             if (loadedFromCache)

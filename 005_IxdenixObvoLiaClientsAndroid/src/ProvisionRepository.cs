@@ -51,8 +51,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 }
                 catch
                 {
-                    // Rethrows unchanged, unlike GetProvisions, which replaces the error with
-                    // ApiEmptyResult.
+                    // Rethrows unchanged, as GetProvisions does.
                     throw;
                 }
             }, "OwnerService.ProvisionGetById", new object[] { provisionId });
@@ -100,12 +99,12 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                     return list;
                 }
-                catch (Exception exc)
+                catch
                 {
-                    throw new ApiEmptyResult();
+                    throw;
                 }
 
-            }, "OwnerService.ProvisionGet", new object[] { provisionType});
+            }, "OwnerService.ProvisionGet", new object[] { userToken, provisionType});
 
 
             // Replays OnItemReady for cached lists so listeners see the same events as after a
@@ -149,9 +148,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 OnItemReady(this, new ItemReadyEventArgs { Item = provisionModel });
             }
 
-            // Removes only the key with no parameters; typed keys such as
-            // "OwnerService.ProvisionGet" plus a type suffix stay cached.
-            cacheProvider.Delete("OwnerService.ProvisionGet");
+            // Removes every cached list, typed keys included.
+            cacheProvider.DeleteBase("OwnerService.ProvisionGet");
         }
 
         /// <summary>
@@ -165,7 +163,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
             // Runs only after the remove call succeeds, so a failed call leaves the cache
             // untouched.
-            cacheProvider.Delete("OwnerService.ProvisionGet");
+            cacheProvider.DeleteBase("OwnerService.ProvisionGet");
         }
 
         public void ArchiveProvision(Guid? provisionId)
@@ -174,7 +172,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             var userToken = globalInfo.GetUserToken();
             ownerService.ProvisionArchive(appToken, userToken, new ProvisionArchiveRequest { ProvisionId = provisionId.Value });
 
-            cacheProvider.Delete("OwnerService.ProvisionGet");
+            cacheProvider.DeleteBase("OwnerService.ProvisionGet");
         }
 
         public void ProvisionUnarchive(Guid? provisionId)
@@ -183,7 +181,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             var userToken = globalInfo.GetUserToken();
             ownerService.ProvisionUnarchive(appToken, userToken, new ProvisionUnarchiveRequest { ProvisionId = provisionId.Value });
 
-            cacheProvider.Delete("OwnerService.ProvisionGet");
+            cacheProvider.DeleteBase("OwnerService.ProvisionGet");
         }        
     }
 }

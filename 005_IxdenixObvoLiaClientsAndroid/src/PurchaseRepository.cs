@@ -87,7 +87,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     throw new ApiEmptyResult();
                 }
 
-            }, "OwnerService.PurchaseGet", new object[] { dateFrom, dateTo, startFrom, endWith});
+            }, "OwnerService.PurchaseGet", new object[] { userToken, dateFrom, dateTo, startFrom, endWith});
             
             // The loader already raised the events for fresh data, so only cached items are
             // replayed here.

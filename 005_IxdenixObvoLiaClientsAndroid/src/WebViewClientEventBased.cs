@@ -44,13 +44,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
 		/// <summary>
 		/// Returning true tells the WebView the host has handled the URL, so navigation stops. When
-		/// AllowRedirect is set, the URL is loaded explicitly and false is returned.
+		/// AllowRedirect is set, the URL is loaded explicitly, once.
 		/// </summary>
 		public override bool ShouldOverrideUrlLoading (WebView view, string url)
 		{
 			if (this.AllowRedirect) {
                 view.LoadUrl(url);
-                return false;
+                return true;
             }
 
 			return true;

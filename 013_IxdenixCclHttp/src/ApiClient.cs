@@ -20,8 +20,8 @@ namespace Ixdenix.Ccl.Http
         public TOutput CallApi<TOutput, TInput>(string serviceUrl, string action, TInput request, string appToken, string userToken, string authTokenName) where TOutput : class where TInput : class
         {
             // Each call builds its own client, so the token header set below applies to this
-            // request only.
-            var httpClient = new System.Net.Http.HttpClient();
+            // request only; client, request and reply are disposed when the call returns.
+            using var httpClient = new System.Net.Http.HttpClient();
 
             httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -37,7 +37,7 @@ namespace Ixdenix.Ccl.Http
             // The action is joined to the base address with one slash, so serviceUrl should not
             // end in a slash.
             var endpoint = serviceUrl + "/" + action;
-            var httpRequest = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, new System.Uri(endpoint));
+            using var httpRequest = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, new System.Uri(endpoint));
 
             var serializedRequest = string.Empty;
             // A null request sends a POST with no body; the empty string is kept for the error
@@ -53,7 +53,7 @@ namespace Ixdenix.Ccl.Http
             // Blocks the calling thread until the reply arrives; failures in sending surface
             // wrapped in an AggregateException.
             httpPostTask.Wait();
-            var httpResult = httpPostTask.Result;
+            using var httpResult = httpPostTask.Result;
 
             // The body is read for every status code because the error branches below parse it as
             // well.
@@ -103,7 +103,7 @@ namespace Ixdenix.Ccl.Http
         /// </summary>
         public void CallApi<TInput>(string serviceUrl, string action, TInput request, string appToken, string userToken, string authTokenName) where TInput : class
         {
-            var httpClient = new System.Net.Http.HttpClient();
+            using var httpClient = new System.Net.Http.HttpClient();
 
             httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -113,7 +113,7 @@ namespace Ixdenix.Ccl.Http
             }
 
             var endpoint = serviceUrl + "/" + action;
-            var httpRequest = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, new System.Uri(endpoint));
+            using var httpRequest = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, new System.Uri(endpoint));
 
             if (request != null)
             {
@@ -123,7 +123,7 @@ namespace Ixdenix.Ccl.Http
 
             var httpPostTask = httpClient.SendAsync(httpRequest);
             httpPostTask.Wait();
-            var httpResult = httpPostTask.Result;
+            using var httpResult = httpPostTask.Result;
 
             var result = httpResult.Content.ReadAsStringAsync();
             result.Wait();
