@@ -73,6 +73,22 @@ namespace Ixdenix.Tests
         }
 
         [Fact]
+        public void FeedsSearchTheServerRefusesKeepsTheTermsAndSaysSo()
+        {
+            var user = this.SignIn();
+            this.device.Execute("menu mainmenu_feeds");
+            lock (this.server.Store)
+                foreach (var token in this.server.Store.UserTokens.Where(t => t.Value == user).Select(t => t.Key).ToList())
+                    this.server.Store.UserTokens.Remove(token);
+
+            this.device.Execute("type searchText pizza");
+            var refused = this.device.Execute("tap buttonSearch");
+            Assert.Contains("searchText EditText \"pizza\"", refused);
+            Assert.Contains("dialog \"Non posso aggiungere la ricerca. Nessuna connessione\" [ok]", refused);
+            Assert.Empty(user.Provisions);
+        }
+
+        [Fact]
         public void OffersSearchRecordsAProvisionAndRefreshShowsNewOffers()
         {
             var user = this.SignIn();

@@ -34,6 +34,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
         private bool? thereAreOtherItems = null;
         private bool? loadingInProgress = null;
         private const int pageSize = 20;
+        // Repository events are raised on the thread that fetches; each fetch names here the adapter its rows go to.
+        [ThreadStatic] private static FeedsListAdapter fetchAdapter;
         	
 
 		    public FeedsActivity(ICacheProvider cacheProvider, IGlobalInfo globalInfo, IImageLoader imageLoader, 
@@ -133,16 +135,16 @@ namespace Ixdenix.ObvoLia.Clients.Android
           };
 
           // Fetched items are not returned to the caller; they arrive here and are appended to
-          // whichever adapter the list holds at that moment. This covers both the first page and
-          // later pages.
+          // the adapter the fetch was started for, which no longer shows if the list was reloaded
+          // meanwhile. This covers both the first page and later pages.
           this.productOrganizationRepository.OnItemsReady += (object sender, ItemsReadyEventArgs e) => {
             var poidsQuery = e.Items.Select(poid => poid as OfferViewModel);
             var itemsQueryList = poidsQuery.ToList();
+            var adapter = fetchAdapter;
             // Adapter changes must happen on the UI thread, while this handler can be raised from
             // the worker thread that ran the fetch.
             this.RunOnUiThread(() => {
               try {
-                FeedsListAdapter adapter = offersListView.Adapter as FeedsListAdapter;
                 foreach (var itemQuery in itemsQueryList) {
                   adapter.Products.Add(itemQuery);
                 }
@@ -163,7 +165,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
             // null flag means no fetch has reported yet and counts as allowed.
             if (viewingPosition > totalLoadedProducts - 10 && (!thereAreOtherItems.HasValue || thereAreOtherItems.Value) && (!loadingInProgress.HasValue || !loadingInProgress.Value)) {
               loadingInProgress = true;
+              var adapter = offersListView.Adapter as FeedsListAdapter;
               ThreadPool.QueueUserWorkItem(o => {
+                fetchAdapter = adapter;
                 // Integer division turns the loaded count into a zero-based page index, so 40
                 // loaded rows gives page 1 and the request is for page 2. A partly filled last
                 // page rounds down, so its page is requested again.
@@ -175,7 +179,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                   var details = this.productOrganizationRepository.GetSuggestedProducts(startFromIndex, endFromIndex);
                   // A page shorter than pageSize is taken as the end of the feed, which stops
                   // further scroll-triggered loads until the next first load.
-                  thereAreOtherItems = details.Count >= pageSize;
+                  this.RunOnUiThread(() => { if (offersListView.Adapter == adapter) thereAreOtherItems = details.Count >= pageSize; });
                 } catch (OperationSecurityErrorException oe) {
                   this.globalInfo.DeleteAppToken();
                   this.globalInfo.DeleteLoginToken();
@@ -218,6 +222,17 @@ namespace Ixdenix.ObvoLia.Clients.Android
                   });
                 } catch (System.Exception ex) {
                   this.logger.Error(ex.ToString());
+                  this.RunOnUiThread(() => {
+                    try {
+                      AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                      builder.SetMessage("Non posso aggiungere la ricerca. Nessuna connessione");
+                      builder.SetPositiveButton("ok", (d, x) => {
+                      });
+                      builder.Show();
+                    } catch (System.Exception et) {
+                      this.logger.Error(et.ToString());
+                    }
+                  });
                 }
               });
             } else {
@@ -248,6 +263,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
           // A new empty adapter drops all rows loaded so far, so paging starts over from the first
           // page.
           offersListView.Adapter = new FeedsListAdapter(this, new List<OfferViewModel>());
+          var adapter = offersListView.Adapter as FeedsListAdapter;
+          // Set until the first page is in, so a scroll of the still empty list does not fetch it
+          // again.
+          loadingInProgress = true;
           if (onShowLoader != null) {
             onShowLoader();
           }
@@ -260,10 +279,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
           
           ThreadPool.QueueUserWorkItem(o => {
+            fetchAdapter = adapter;
             try {           
               // The first page uses start index 1 and end index pageSize.
               var details = productOrganizationRepository.GetSuggestedProducts(1, pageSize);
-              thereAreOtherItems = details.Count >= pageSize;
+              this.RunOnUiThread(() => { if (offersListView.Adapter == adapter) thereAreOtherItems = details.Count >= pageSize; });
                 
               // An empty first page shows the empty-result text and hides the loader. Otherwise
               // both are hidden and the rows come through OnItemsReady.
@@ -318,6 +338,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
                   logger.Error(exc.ToString());
                 }
               });
+            } finally {
+              loadingInProgress = false;
             }
           });
         }
