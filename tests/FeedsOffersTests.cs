@@ -119,6 +119,14 @@ namespace Ixdenix.Tests
         }
 
         [Fact]
+        public void OffersNextPageKeepsTheShownQueryWhenTheBoxIsEditedWithoutSearching()
+        {
+            this.SignIn();
+            this.device.Execute("type offersSearchText pizza");
+            Assert.Contains("offersListView ListView 30 rows", this.device.Execute("scroll offersListView"));
+        }
+
+        [Fact]
         public void ProductAndShowcasePagesLoadAndRetryAfterAFailedLoad()
         {
             this.SignIn();

@@ -29,6 +29,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
         private bool? thereAreOtherItems;
         private bool? loadingInProgress;
         private const int pageSize = 20;
+        // Terms of the search that filled the list; null for the unfiltered list.
+        private string searchTerms;
+        // Repository events are raised on the thread that fetches; each fetch names here the adapter its rows go to.
+        [ThreadStatic] private static OffersListAdapter fetchAdapter;
 
         public OffersActivity(
                 ICacheProvider cacheProvider,
@@ -145,15 +149,15 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 // Materialised once so the UI update and the image pre-caching both work from the
                 // same snapshot.
                 var itemsQueryList = queryList.ToList();
+                var adapter = fetchAdapter;
                 // The event can be raised from a ThreadPool thread. The adapter and the list view
                 // must only be touched on the UI thread.
                 RunOnUiThread(() =>
                 {
                     try
                     {
-                        // The adapter is read when the UI callback runs. Rows are appended to
-                        // whichever adapter the list shows at that moment.
-                        var adapter = offersListView.Adapter as OffersListAdapter;
+                        // Rows are appended to the adapter their fetch was started for, which no
+                        // longer shows if a search or refresh replaced it meanwhile.
                         foreach (var item in itemsQueryList)
                         {
                             adapter.Products.Add(item);
@@ -183,7 +187,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     // Set before the work is queued so further scroll-state events cannot queue a
                     // second request for the same page.
                     loadingInProgress = true;
+                    var adapter = offersListView.Adapter as OffersListAdapter;
+                    var terms = searchTerms;
                     ThreadPool.QueueUserWorkItem(o => {
+                        fetchAdapter = adapter;
                         // Works out the next page from how many rows are loaded. For example, 40
                         // loaded rows give page 1, so page 2 is asked for. The pager turns that
                         // into start and end indices.
@@ -192,11 +199,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         var end   = pager.GetEndIndex(page + 1, pageSize);
                         try
                         {
-                            // searchText.Text is read on the worker thread, so the current box
-                            // text is used, not the trimmed terms of the last search.
+                            // The terms of the search that filled the list, read before queueing,
+                            // not the text the box holds now.
                             var position = GetPosition();
                             var items = productOrganizationRepository.GetProducts(
-                                        searchTerms: searchText.Text,
+                                        searchTerms: terms,
                                         start: start,
                                         end: end,
                                         positionLat: position.Lat,
@@ -204,7 +211,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                             );
                             // A page shorter than pageSize marks the end of the results, and later
                             // scrolls stop asking for more.
-                            thereAreOtherItems = items.Count >= pageSize;
+                            RunOnUiThread(() => { if (offersListView.Adapter == adapter) thereAreOtherItems = items.Count >= pageSize; });
                         }
                         catch (Ixdenix.Ccl.Http.OperationSecurityErrorException)
                         {
@@ -282,8 +289,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
             // search go into it, and earlier results are dropped.
             var adapter = new OffersListAdapter(this, new List<OfferViewModel>());
             offersListView.Adapter = adapter;
+            this.searchTerms = searchTerms;
+            // Set until the first page is in, so a scroll of the still empty list does not fetch it
+            // again.
+            loadingInProgress = true;
             ThreadPool.QueueUserWorkItem(o =>
             {
+                fetchAdapter = adapter;
                 try
                 {
                     var position = GetPosition();
@@ -298,7 +310,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     );
                     // Set again for every new search, so the end-of-results state of an earlier
                     // query does not block scrolling.
-                    thereAreOtherItems = products.Count >= pageSize;
+                    RunOnUiThread(() => { if (offersListView.Adapter == adapter) thereAreOtherItems = products.Count >= pageSize; });
                     // With no rows, the empty-result message replaces the loader. Otherwise both
                     // views are hidden and the rows arrive through OnItemsReady.
                     if (products.Count == 0)
@@ -378,6 +390,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         }
                     });
                 }
+                finally
+                {
+                    loadingInProgress = false;
+                }
             });
         }
 
@@ -391,6 +407,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
             // The list is reset with an empty adapter before loading, the same way a new search
             // resets it.
             offersListView.Adapter = new OffersListAdapter(this, new List<OfferViewModel>());
+            var adapter = offersListView.Adapter as OffersListAdapter;
+            searchTerms = null;
+            // Set until the first page is in, so a scroll of the still empty list does not fetch it
+            // again.
+            loadingInProgress = true;
             if (onShowLoader != null)
             {
                 onShowLoader();
@@ -401,6 +422,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             }
             ThreadPool.QueueUserWorkItem(o =>
             {
+                fetchAdapter = adapter;
                 try
                 {
                     var position = GetPosition();
@@ -412,7 +434,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                 positionLat: position.Lat,
                                 positionLng: position.Lng
                             );
-                    thereAreOtherItems = products.Count >= pageSize;
+                    RunOnUiThread(() => { if (offersListView.Adapter == adapter) thereAreOtherItems = products.Count >= pageSize; });
                     if (products.Count == 0)
                     {
                         RunOnUiThread(() =>
@@ -485,6 +507,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                             logger.Error(ex2.ToString());
                         }
                     });
+                }
+                finally
+                {
+                    loadingInProgress = false;
                 }
             });
         }
