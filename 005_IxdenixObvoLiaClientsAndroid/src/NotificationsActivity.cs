@@ -43,6 +43,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// the end of the list.
         /// </summary>
         private const int pageSize = 20;
+        // Repository events are raised on the thread that fetches; each fetch names here the adapter its rows go to.
+        [ThreadStatic] private static NotificationListAdapter fetchAdapter;
 
         /// <summary>
         /// Dependencies are injected here; the parameterless constructor below supplies the
@@ -141,7 +143,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
             };
 
             // Pages arrive through this event, not through the return value of GetNotifications,
-            // so each batch is added here on the UI thread.
+            // so each batch is added here on the UI thread, to the adapter its fetch was started
+            // for.
             notificationRepository.OnItemsReady += 
             (object sender, ItemsReadyEventArgs e) =>
             {
@@ -149,11 +152,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 // skips.
                 var itemsQuery = from n in e.Items select n as NotificationViewModel;
                 var itemsQueryList = itemsQuery.ToList();
+                var notificationListAdapter = fetchAdapter;
                 RunOnUiThread(()=> 
                 { 
                     try
                     {
-                        var notificationListAdapter = ((NotificationListAdapter)notificationListView.Adapter);
                         foreach(var notification in itemsQueryList)
                         {
                             notificationListAdapter.Notifications.Add(notification);
@@ -181,8 +184,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 if (lastVisibleItem > totalLoadedProducts-10 && ((thereAreOtherItems == null || thereAreOtherItems.Value == true) && (loadingInProgress == null || loadingInProgress.Value == false))  )
                 {
                     loadingInProgress = true;
+                    var adapter = (NotificationListAdapter)notificationListView.Adapter;
                     System.Threading.ThreadPool.QueueUserWorkItem(o =>
                     {
+                        fetchAdapter = adapter;
                         // With 20 loaded this gives 0, so the request below is for page 1 of the
                         // pager and 40 loaded gives page 2; partial pages round down.
                         var nextPage = ((totalLoadedProducts / pageSize) -1);
@@ -193,8 +198,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         {
                             
                             var notifications = notificationRepository.GetNotifications(startFrom,endIndex);
-                            // Written from a pool thread and read on the UI thread with no lock.
-                            thereAreOtherItems = (notifications.Count>=pageSize);
+                            // Written on the UI thread, and only while the list still shows this
+                            // fetch's adapter.
+                            RunOnUiThread(() => { if (notificationListView.Adapter == adapter) thereAreOtherItems = (notifications.Count>=pageSize); });
                         }
                         catch (OperationSecurityErrorException ex)
                         {
@@ -245,6 +251,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
             // A fresh adapter drops the old rows, so a refresh never shows stale and new items
             // together.
             notificationListView.Adapter = new NotificationListAdapter(this, new List<NotificationViewModel>());
+            var adapter = (NotificationListAdapter)notificationListView.Adapter;
+            // Set until the first page is in, so a scroll of the still empty list does not fetch it
+            // again.
+            loadingInProgress = true;
 
             if (onShowLoader != null)
                 onShowLoader();
@@ -254,12 +264,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
             
             ThreadPool.QueueUserWorkItem(o =>
             { 
+                fetchAdapter = adapter;
                 try 
                 {
                     var notifications = notificationRepository.GetNotifications(1,pageSize);
                     // The items themselves reach the list through OnItemsReady; here only the
                     // count decides the empty view and whether more pages exist.
-                    thereAreOtherItems = (notifications.Count>=pageSize);
+                    RunOnUiThread(() => { if (notificationListView.Adapter == adapter) thereAreOtherItems = (notifications.Count>=pageSize); });
 
                     if (notifications.Count == 0) 
                     {
@@ -335,6 +346,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         }
 
                     });
+                }
+                finally
+                {
+                    loadingInProgress = false;
                 }
 
             });
