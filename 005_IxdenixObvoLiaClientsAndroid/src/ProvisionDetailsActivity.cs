@@ -40,6 +40,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// the end of the list.
         /// </summary>
         private const int pageSize = 20;
+        // Repository events are raised on the thread that fetches; each fetch names here the adapter its rows go to.
+        [ThreadStatic] private static FeedsListAdapter fetchAdapter;
 
         public ProvisionDetailsActivity(
             ICacheProvider cacheProvider,
@@ -120,17 +122,17 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 this.StartActivity(intent);
             };
 
-            // Items arrive from a background thread, so they are appended to the current adapter
-            // on the UI thread and their images are pre-cached.
+            // Items arrive from a background thread, so they are appended on the UI thread to the
+            // adapter their fetch was started for, and their images are pre-cached.
             this.productOrganizationRepository.OnItemsReady += (sender, e) =>
             {
                 var itemsQuery = e.Items.Select(poid => poid as OfferViewModel);
                 var itemsQueryList = itemsQuery.ToList();
+                var adapter = fetchAdapter;
                 this.RunOnUiThread(() =>
                     {
                         try
                         {
-                            var adapter = (FeedsListAdapter)offersListView.Adapter;
                             foreach (var productorganization in itemsQueryList)
                             {
                                 adapter.Products.Add(productorganization);
@@ -160,10 +162,12 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
                     // set loading in progress to prevent second data load
                     this.loadingInProgress = true;
+                    var adapter = (FeedsListAdapter)offersListView.Adapter;
 
                     ThreadPool.QueueUserWorkItem(
                         o =>
                             {
+                                fetchAdapter = adapter;
                                 // calculate page index from count of products in adapter (count/20-1)+1
                                 var pageIndexZeroBased = (totalLoadedProducts / pageSize) - 1;
 
@@ -175,7 +179,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                     var ppro = this.productOrganizationRepository.GetProvisionDetails(provisionId, start, end);
                                     // Only the end-of-list flag is set here; the items reach the
                                     // adapter through OnItemsReady.
-                                    this.thereAreOtherItems = ppro.Count >= pageSize;
+                                    this.RunOnUiThread(() => { if (offersListView.Adapter == adapter) this.thereAreOtherItems = ppro.Count >= pageSize; });
                                 }
                                 catch (OperationSecurityErrorException)
                                 {
@@ -217,6 +221,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
         {
             var listView = this.FindViewById<ListView>(Resource.Id.offersListView);
             listView.Adapter = new FeedsListAdapter(this, new List<OfferViewModel>());
+            var adapter = (FeedsListAdapter)listView.Adapter;
+            // set loading in progress, so a scroll of the empty list does not load page 1 again
+            this.loadingInProgress = true;
 
             if (onShowLoader != null)
             {
@@ -231,12 +238,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
             ThreadPool.QueueUserWorkItem(
                     o =>
                     {
+                        fetchAdapter = adapter;
                         try
                         {
                             var result = this.productOrganizationRepository.GetProvisionDetails(provisionId, 1, pageSize);
                             // Exactly 20 results still count as "more", so an extra empty page may
                             // be fetched before loading stops.
-                            this.thereAreOtherItems = result.Count >= pageSize;
+                            this.RunOnUiThread(() => { if (listView.Adapter == adapter) this.thereAreOtherItems = result.Count >= pageSize; });
 
                             // An empty result shows the empty-result text; otherwise only the
                             // loader is hidden and the items arrive through OnItemsReady.
@@ -311,6 +319,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                     this.logger.Error(ex2.ToString());
                                 }
                             });
+                        }
+                        finally
+                        {
+                            // reset the multi-loading flag
+                            this.loadingInProgress = false;
                         }
                     });
         }
