@@ -56,6 +56,22 @@ namespace Ixdenix.Tests
         }
 
         [Fact]
+        public void ProvisionInsertTheServerRefusesKeepsTheTextAndSaysSo()
+        {
+            User user;
+            var device = this.Provisions("pizza", out user);
+            lock (this.server.Store)
+                foreach (var token in this.server.Store.UserTokens.Where(t => t.Value == user).Select(t => t.Key).ToList())
+                    this.server.Store.UserTokens.Remove(token);
+
+            device.Execute("type provisionText vino");
+            var refused = device.Execute("tap insertButton");
+            Assert.Contains("provisionText EditText \"vino\"", refused);
+            Assert.Contains("dialog \"Nessuna connessione.\" [ok]", refused);
+            Assert.Single(user.Provisions);
+        }
+
+        [Fact]
         public void ProvisionRowShowsItsSuggestionsPageByPage()
         {
             User user;

@@ -27,6 +27,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
         private readonly IPager pager;
         private readonly ILogger logger;
         private readonly IConnectionInfo connectionInfo;
+        // Repository events are raised on the thread that fetches; each fetch names here the adapter its rows go to.
+        [ThreadStatic] private static ProvisionListAdapter fetchAdapter;
 
         public ProvisionsActivity(ICacheProvider cacheProvider,
                                 IGlobalInfo globalInfo,
@@ -114,17 +116,34 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
 
                     provisionText.Text = string.Empty;
+                    var adapter = (ProvisionListAdapter)provisionsListView.Adapter;
                     System.Threading.ThreadPool.QueueUserWorkItem(o =>
                     {
+                        fetchAdapter = adapter;
                         try
                         {
-                            // Submission runs off the UI thread; failures are only logged and the
-                            // list is not reloaded afterwards.
+                            // Submission runs off the UI thread; a failure puts the text back and
+                            // says so, and the list is not reloaded afterwards.
                             provisionRepository.CreateProvision(text, ProvisionType.ProductOfTheWeek);
                         }
                         catch(Exception ex)
                         {
                             logger.Error(ex.ToString());
+                            RunOnUiThread(() =>
+                            {
+                                try
+                                {
+                                    provisionText.Text = text;
+                                    var builder = new AlertDialog.Builder(this);
+                                    builder.SetMessage("Nessuna connessione.");
+                                    builder.SetPositiveButton("ok", (d,x)=> {});
+                                    builder.Show();
+                                }
+                                catch (Exception ex2)
+                                {
+                                    logger.Error(ex2.ToString());
+                                }
+                            });
                         }
                     });
                 }
@@ -141,17 +160,18 @@ namespace Ixdenix.ObvoLia.Clients.Android
             };
 
 
-            // Suggestions arrive one at a time through this event, each redrawing the list.
+            // Suggestions arrive one at a time through this event, each redrawing the list; each
+            // goes to the adapter its fetch was started for.
             provisionRepository.OnItemReady += 
             (object sender, ItemReadyEventArgs e) =>
             {
                 var item = e.Item as ProvisionViewModel;
+                var offersListAdapter = fetchAdapter;
 
                 RunOnUiThread(()=> 
                 { 
                     try
                     {
-                        var offersListAdapter = ((ProvisionListAdapter)provisionsListView.Adapter);
 
                         offersListAdapter.Provisions.Add(item);
 
@@ -192,6 +212,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
             var provisionsListView = FindViewById<ListView>(Resource.Id.provisionListView);
             provisionsListView.Adapter = new ProvisionListAdapter(this, new List<ProvisionViewModel>());
+            var adapter = (ProvisionListAdapter)provisionsListView.Adapter;
 
             if (onShowLoader != null)
                 onShowLoader();
@@ -201,6 +222,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             
             ThreadPool.QueueUserWorkItem(o =>
             { 
+                fetchAdapter = adapter;
                 try 
                 {
                     // The count only picks between the empty view and the list; items are added by
