@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.Provider;
 using Ixdenix.ObvoLia.BusinessLayer.Entities;
@@ -124,6 +125,31 @@ namespace Ixdenix.Tests
 
             Assert.Contains("notification [0] \"Obvolia\" \"Acquisto\"", device.Execute("push nt=4 no=d0000000-0000-4000-8000-000000000002 alert=Acquisto"));
             Assert.Contains("PurchaseActivity\nproduct_image ImageView image=none\nproduct_name TextView \"Due pizze margherita\"", device.Execute("notification 0"));
+        }
+
+        [Fact]
+        public void PurchasesLoadTheNextPageAfterAFailedOne()
+        {
+            string login = "u" + Guid.NewGuid().ToString("N");
+            var device = DeviceFixture.SignedIn(this.server, login);
+            var store = this.server.Store;
+            User user;
+            List<string> tokens;
+            lock (store)
+            {
+                user = store.Users.First(u => u.Login == login);
+                for (int i = 0; i < 15; i++)
+                    user.Purchases.Add(new Purchase { Id = Guid.NewGuid(), OrganizationId = store.Organizations[0].Id.Value, DaysAgo = i, Desc = "acquisto " + i, Price = 1 });
+                tokens = store.UserTokens.Where(t => t.Value == user).Select(t => t.Key).ToList();
+            }
+            Assert.Contains("productListView ListView 10 rows", device.Execute("start PurchasesActivity"));
+
+            lock (store)
+                tokens.ForEach(t => store.UserTokens.Remove(t));
+            Assert.Contains("productListView ListView 10 rows", device.Execute("scroll productListView"));
+            lock (store)
+                tokens.ForEach(t => store.UserTokens[t] = user);
+            Assert.Contains("productListView ListView 15 rows", device.Execute("scroll productListView"));
         }
     }
 }

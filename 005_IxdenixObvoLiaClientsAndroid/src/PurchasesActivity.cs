@@ -148,12 +148,16 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 
 						} catch (ApiEmptyResult ex) {
 							var provisions = new List<PurchaseViewModel>();
+							// A failed page is asked for again on the next scroll.
+							this.canLoadNewSet = true;
 						}
 					});
 				}
 			};
 
-			// Loads the first page, starting at index 1, in the background when the screen opens.
+			// Loads the first page, starting at index 1, in the background when the screen opens; no
+			// scroll loads it again meanwhile.
+			this.canLoadNewSet = false;
 			ThreadPool.QueueUserWorkItem ((o) => {
 				try {
 					List<PurchaseViewModel> provisions = this.provisionRepository.GetPurchases(dateFrom, dateTo, 1, this.pageSize);
@@ -161,6 +165,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 					this.canLoadNewSet = (provisions.Count >= this.pageSize);
 					
 				} catch (ApiEmptyResult ex) {
+					this.canLoadNewSet = null;
 				}
 			});
 
