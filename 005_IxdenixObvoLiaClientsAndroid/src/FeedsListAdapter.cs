@@ -147,8 +147,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
 				distance.SetText($"...", TextView.BufferType.Normal);
 				// The repository and image calls may go to the network, so they run off the UI
-				// thread. Nothing cancels this job when the row is recycled, so the last job to
-				// finish decides what a reused row shows.
+				// thread. Nothing cancels this job when the row is recycled; the row keeps the item
+				// it is bound to in txtName's tag, and a job for another item leaves the row alone.
+				txtName.Tag = itemp;
 				ThreadPool.QueueUserWorkItem(o =>
 				{
 					try
@@ -178,6 +179,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 						{
 							try
 							{
+								if (txtName.Tag != itemp)
+								{
+									return;
+								}
 								// A null tag means the view was just inflated, so the click
 								// handler is attached only once per view. After recycling, the
 								// handler reads the current id from the image's tag rather than
@@ -324,6 +329,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 				var x = new DistanceCalcs();
 
 				distance.SetText($"...", TextView.BufferType.Normal);
+				txtName.Tag = itemp;
 				ThreadPool.QueueUserWorkItem(o =>
 				{
 					try
@@ -352,6 +358,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 						{
 							try
 							{
+								if (txtName.Tag != itemp)
+								{
+									return;
+								}
 								if (view.Tag == null)
 								{
 

@@ -219,8 +219,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
 
                 // Runs the repository and image calls off the UI thread. Nothing cancels this work
-                // if the row is recycled first, so a late result can overwrite a row that now
-                // shows another item.
+                // if the row is recycled first; the row keeps the item it is bound to in txtName's
+                // tag, and a late result for another item leaves the row alone.
+                txtName.Tag = itemp;
                 System.Threading.ThreadPool.QueueUserWorkItem(o =>
                 {
                     try
@@ -252,6 +253,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         {
                             try
                             {
+                                if (txtName.Tag != itemp)
+                                    return;
                                 // A null tag means the view was never bound, so the click handler
                                 // is attached once per inflated view. Handlers read the id from
                                 // the tag when clicked, so they stay correct after the view is
@@ -411,6 +414,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                 distance.SetText(String.Format("..."), TextView.BufferType.Normal);
 
+                txtName.Tag = itemp;
                 System.Threading.ThreadPool.QueueUserWorkItem(o =>
                 {
                     try
@@ -450,6 +454,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         {
                             try
                             {
+                                if (txtName.Tag != itemp)
+                                    return;
                                 if (view.Tag == null)
                                 {
                                     image.Click += (s, args) =>
