@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Ixdenix.ObvoLia.BusinessLayer.Entities;
 using Ixdenix.ObvoLia.Clients.Android;
+using Ixdenix.ObvoLia.ServiceLayer.Contract.Data;
 using Ixdenix.Stubs.Server;
 using Xunit;
 
@@ -179,6 +180,30 @@ namespace Ixdenix.Tests
             {
                 Assert.Contains(this.Store.Positions, p => p.OwnerId == user.Id && p.Lat == 45.4701m && p.Lng == 9.2001m && p.TypeId == PositionTypeBaseData.PURCHASE);
                 Assert.Contains(this.Store.Alerts, a => a.Level == "INFO" && a.Message == "Location set by gps / 45.4701 / 9.2001");
+            }
+        }
+
+        [Fact]
+        public void OfferWithoutADiscountStillFillsItsRow()
+        {
+            var offer = this.Store.Offers[0];
+            var discount = offer.Price.Discount;
+            lock (this.Store)
+                offer.Price.Discount = null;
+            try
+            {
+                string login = "u" + Guid.NewGuid().ToString("N");
+                var device = DeviceFixture.SignedIn(this.server, login);
+                Assert.Contains("txtDescription=\"Pagnotta di pane casereccio da un chilo, farina di tipo 1\" fullPrice=\"Prezzo in negozio € 4.50\" discount=\"Sconto vetrina online € \" price=\"Prezzo esclusivo € 4.00\"", device.Screen());
+
+                lock (this.Store)
+                    this.Store.ProvisionCreate(this.UserOf(login), new ProvisionCreateRequest { Provision = new ProvisionContract { Desc = "e" } });
+                Assert.Contains("discount=\"Sconto vetrina online € \" price=\"Prezzo esclusivo € 4.00\" txtcity=\"a Bologna nel negozio Forno Bianchi\"", device.Execute("menu mainmenu_feeds"));
+            }
+            finally
+            {
+                lock (this.Store)
+                    offer.Price.Discount = discount;
             }
         }
     }

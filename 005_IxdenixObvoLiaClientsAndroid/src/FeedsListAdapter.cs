@@ -407,12 +407,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 								city.SetText(string.Format("a {0} nel negozio {1}",
 									item.Organization.OrganizationEntity.City, item.Organization.OrganizationEntity.Name), TextView.BufferType.Normal);
 								// Prices are formatted with two decimals, so 12.5 appears as
-								// "12.50". The .Value calls throw if a price is null, and the
-								// exception is caught by the catch below, which leaves the rest of
-								// the row unset.
-								fullPrice.SetText(string.Format("Prezzo in negozio € {0}", item.Item.Price.Price.Value.ToString("0.00")), TextView.BufferType.Normal);
-								discount.SetText(string.Format("Sconto vetrina online € {0}", item.Item.Price.Discount.Value.ToString("0.00")), TextView.BufferType.Normal);
-								price.SetText(string.Format("Prezzo esclusivo € {0}", item.Item.Price.FinalPrice.Value.ToString("0.00")), TextView.BufferType.Normal);
+								// "12.50". A missing price leaves its amount blank.
+								fullPrice.SetText(string.Format("Prezzo in negozio € {0}", item.Item.Price.Price?.ToString("0.00")), TextView.BufferType.Normal);
+								discount.SetText(string.Format("Sconto vetrina online € {0}", item.Item.Price.Discount?.ToString("0.00")), TextView.BufferType.Normal);
+								price.SetText(string.Format("Prezzo esclusivo € {0}", item.Item.Price.FinalPrice?.ToString("0.00")), TextView.BufferType.Normal);
 								txtDescription.SetText(item.Item.Info.Desc, TextView.BufferType.Normal);
 
 								if (item.Organization.OrganizationEntity.Lat != null && item.Organization.OrganizationEntity.Lng != null &&

@@ -499,13 +499,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                     product.Organization.OrganizationEntity.City,
                                     product.Organization.OrganizationEntity.Name), TextView.BufferType.Normal);
 
-                                // The three prices call .Value and print with two decimals, for
-                                // example 12.5 becomes "12.50". A null price throws, the error is
-                                // logged, and the remaining fields, distance and images are left
-                                // unset.
-                                fullPrice.SetText(String.Format("Prezzo in negozio € {0}", product.Item.Price.Price.Value.ToString("0.00")), TextView.BufferType.Normal);
-                                discount.SetText(String.Format("Sconto vetrina online € {0}", product.Item.Price.Discount.Value.ToString("0.00")), TextView.BufferType.Normal);
-                                price.SetText(String.Format("Prezzo esclusivo € {0}", product.Item.Price.FinalPrice.Value.ToString("0.00")), TextView.BufferType.Normal);
+                                // The three prices print with two decimals, for example 12.5
+                                // becomes "12.50". A null price leaves its amount blank.
+                                fullPrice.SetText(String.Format("Prezzo in negozio € {0}", product.Item.Price.Price?.ToString("0.00")), TextView.BufferType.Normal);
+                                discount.SetText(String.Format("Sconto vetrina online € {0}", product.Item.Price.Discount?.ToString("0.00")), TextView.BufferType.Normal);
+                                price.SetText(String.Format("Prezzo esclusivo € {0}", product.Item.Price.FinalPrice?.ToString("0.00")), TextView.BufferType.Normal);
 
                                 txtDescription.SetText(product.Item.Info.Desc, TextView.BufferType.Normal);
 
