@@ -183,6 +183,29 @@ namespace Ixdenix.Tests
             }
         }
 
+        /// <summary>Puts a value in the client's cache as if the service had answered it.</summary>
+        static void Answered<T>(T value, string key, params object[] pars) where T : class
+        {
+            var cache = new CacheProvider(TimeSpan.FromDays(1));
+            cache.Delete(key, pars);
+            cache.GetFromCache(() => value, key, pars);
+        }
+
+        [Fact]
+        public void ShopRowShowsTheIconWhenItsLogoFailsToLoad()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "shops9");
+            var first = this.Store.Organizations[0];
+            var shop = new OrganizationEntity { Id = first.Id, Name = "Senza logo", LogoImgId = Guid.NewGuid() };
+            Answered(new OrganizationViewModel { OrganizationId = first.Id, Organization = new OrganizationContract { OrganizationEntity = shop } }, "OwnerService.OrganizationGetById", first.Id);
+
+            var shops = device.Execute("start SearchShopsActivity");
+
+            Assert.DoesNotContain("crash:", shops);
+            Assert.Contains("organizations ListView 6 rows", shops);
+            Assert.Contains("[0] productImage=@Icon NameText=\"Senza logo\"", shops);
+        }
+
         [Fact]
         public void OfferWithoutADiscountStillFillsItsRow()
         {

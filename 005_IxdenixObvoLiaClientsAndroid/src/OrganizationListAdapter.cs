@@ -74,9 +74,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 			if(mResources == null)
 				PrepareResources(context);
 			
+			View view = null;
 			try
 			{
-                View view = convertView ?? context.LayoutInflater.Inflate(Resource.Layout.OrganizationListItem, parent, false);
+                view = convertView ?? context.LayoutInflater.Inflate(Resource.Layout.OrganizationListItem, parent, false);
 				if (view == null) return null;
                 var offer = organizations[position];
                 if (offer == null) return view;
@@ -89,7 +90,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 organizationNotesTextView.SetText(offer.Organization.OrganizationEntity.ActivityDesc, TextView.BufferType.Normal);
                 
 
-                // Uses the logo when one is set, otherwise the app icon.
+                // Uses the logo when one is set and loads, otherwise the app icon.
                 if (offer.Organization.OrganizationPresentationEntity.LogoImgId.HasValue)
                 {
                     var bitmap = imageLoader.GetImage(offer.Organization.OrganizationPresentationEntity.LogoImgId,
@@ -97,7 +98,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                       offer.Organization.OrganizationPresentationEntity.LogoImgYOffset);
 
                     if (bitmap == null)
-                        return null;
+                    {
+                        organizationImage.SetImageResource(Resource.Drawable.Icon);
+                        return view;
+                    }
 
                     // The downloaded bitmap is disposed after clipping, so only the clipped copy
                     // is kept.
@@ -122,7 +126,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 			}
 			catch (System.Exception) 
 			{
-				return parent; 
+				return view; 
 			}
 		}
 		
