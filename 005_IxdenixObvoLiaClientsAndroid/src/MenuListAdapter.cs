@@ -48,9 +48,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 		
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
+			View view = null;
 			try
 			{
-                View view = null;
+                view = convertView ?? context.LayoutInflater.Inflate(Resource.Layout.OrganizationListItem, parent, false);
 				if (view == null) return null;
                 var offer = purchases[position];
                 if (offer == null) return view;
@@ -69,7 +70,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 			}
 			catch (System.Exception) 
 			{
-				return parent; 
+				return view; 
 			}
 		}
     }

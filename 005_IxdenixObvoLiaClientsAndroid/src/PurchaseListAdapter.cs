@@ -74,9 +74,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
+            View view = null;
             try
             {
-                View view = convertView ?? this.context.LayoutInflater.Inflate(Resource.Layout.PurchaseListItem, parent, false);
+                view = convertView ?? this.context.LayoutInflater.Inflate(Resource.Layout.PurchaseListItem, parent, false);
 
                 if (view == null) 
                 {
@@ -110,7 +111,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
              catch (Exception)
             {
                
-                return parent;
+                return view;
             }
 
         }
