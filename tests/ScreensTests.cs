@@ -192,6 +192,21 @@ namespace Ixdenix.Tests
         }
 
         [Fact]
+        public void MainActivityStopsItsLocationUpdatesWhenClosed()
+        {
+            var device = DeviceFixture.Fresh(this.server);
+            Func<int> fixes = () => { lock (this.Store) return this.Store.Alerts.Count(a => a.Message == "Location set by gps"); };
+            device.Execute("start MainActivity");
+            int before = fixes();
+            device.Execute("location 45.47 9.2");
+            Assert.Equal(before + 1, fixes());
+
+            device.Execute("back");
+            device.Execute("location 45.48 9.2");
+            Assert.Equal(before + 1, fixes());
+        }
+
+        [Fact]
         public void ShopRowShowsTheIconWhenItsLogoFailsToLoad()
         {
             var device = DeviceFixture.SignedIn(this.server, "shops9");

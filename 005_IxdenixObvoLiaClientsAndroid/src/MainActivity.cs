@@ -64,6 +64,15 @@ namespace Ixdenix.ObvoLia.Clients.Android
     }
 
     /// <summary>
+    /// Both the GPS and the network updates stop when the activity goes.
+    /// </summary>
+    protected override void OnDestroy()
+    {
+      base.OnDestroy();
+      _locationManager.RemoveUpdates(this);
+    }
+
+    /// <summary>
     /// Each fix posts the position, then sends a separate INFO alert naming the provider that
     /// produced it.
     /// </summary>

@@ -87,6 +87,10 @@ namespace Android.App
         {
         }
 
+        protected virtual void OnDestroy()
+        {
+        }
+
         /// <summary>Finishes the activity; the one below it comes back.</summary>
         public virtual void OnBackPressed()
         {
@@ -135,6 +139,11 @@ namespace Android.App
         internal void Resume()
         {
             this.OnResume();
+        }
+
+        internal void Destroy()
+        {
+            this.OnDestroy();
         }
     }
 

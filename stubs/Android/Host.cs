@@ -314,6 +314,7 @@ namespace Android
                 if (backStack.Count == 0) AtHome = true;
             }
             if (top != null) top.Resume();
+            activity.Destroy();
         }
 
         internal static void ShowDialog(Dialog dialog)

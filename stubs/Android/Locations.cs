@@ -79,6 +79,11 @@ namespace Android.Locations
             }
         }
 
+        public void RemoveUpdates(ILocationListener listener)
+        {
+            lock (this.listeners) this.listeners.RemoveAll(l => l.Value == listener);
+        }
+
         public Location GetLastKnownLocation(string provider)
         {
             var fix = this.last;
