@@ -192,6 +192,21 @@ namespace Ixdenix.Tests
         }
 
         [Fact]
+        public void LogoutWithoutALogoutPageStillSignsOut()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "logout9");
+            var apis = this.server.Startup().GetApis();
+            apis.Result.UserLogoutPageUrl = null;
+            Answered(apis, "ObvoLiaStartupService.GetApis");
+
+            var screen = device.Execute("start LogoutActivity");
+
+            Assert.DoesNotContain("crash:", screen);
+            Assert.StartsWith("LoginActivity\n", screen);
+            Assert.Null(new GlobalInfo().GetUserToken());
+        }
+
+        [Fact]
         public void MainActivityStopsItsLocationUpdatesWhenClosed()
         {
             var device = DeviceFixture.Fresh(this.server);

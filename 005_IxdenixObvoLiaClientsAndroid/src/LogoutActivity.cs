@@ -123,10 +123,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         
                     } ,"ObvoLiaStartupService.GetApis");
 
-                 // A missing logout URL throws a plain Exception, which the catch below does not
-                 // handle.
+                 // A missing logout URL is handled like missing configuration, by the catch below.
                  if (response.Result.UserLogoutPageUrl == null)
-                    throw new Exception("UserLogoutPageUrl is null");
+                    throw new ApiEmptyResult();
 
                 webView.LoadUrl(response.Result.UserLogoutPageUrl);
 
