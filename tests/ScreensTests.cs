@@ -237,6 +237,22 @@ namespace Ixdenix.Tests
         }
 
         [Fact]
+        public void OrganizationWithoutAResultOrUnknownDoesNotCrash()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "mario");
+            var missing = Guid.NewGuid();
+            Answered(new OrganizationViewModel(), "OwnerService.OrganizationGetById", missing);
+
+            var empty = device.Execute("start OrganizationActivity organizationId=" + missing);
+            Assert.DoesNotContain("crash:", empty);
+            Assert.Contains("product_name TextView \"\"", empty);
+
+            var unknown = device.Execute("start OrganizationActivity organizationId=" + Guid.NewGuid());
+            Assert.DoesNotContain("crash:", unknown);
+            Assert.Contains("dialog \"Nessuna connessione.\" [ok]", unknown);
+        }
+
+        [Fact]
         public void OfferWithoutADiscountStillFillsItsRow()
         {
             var offer = this.Store.Offers[0];

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 
 using Android.App;
 using Android.Content;
@@ -67,31 +68,56 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			// Guid.Parse throws if the extra is absent or not a GUID; callers must always pass
 			// "organizationId".
 			Guid organizationId = Guid.Parse (this.Intent.GetStringExtra ("organizationId"));
-			var organization = this.productProvider.GetOrganization (organizationId);
-			var nameTxt = this.FindViewById<TextView> (Resource.Id.product_name);
-			var aboutTxt = this.FindViewById<TextView> (Resource.Id.about_organization);
-			var logoImg = this.FindViewById<ImageView> (Resource.Id.product_image);
-
-
-			nameTxt.SetText (organization.Organization.OrganizationEntity.Name, TextView.BufferType.Normal);
-			aboutTxt.SetText (organization.Organization.OrganizationEntity.About, TextView.BufferType.Normal);
-			// When the logo id is null or the image fails to load, the loader404 drawable is shown
-			// instead.
-			if (organization.Organization.OrganizationPresentationEntity.LogoImgId != null) {
-				using (var loadedImage = this.imageLoader.GetImage (
-						 organization.Organization.OrganizationPresentationEntity.LogoImgId,
-						 organization.Organization.OrganizationPresentationEntity.LogoImgXOffset,
-						 organization.Organization.OrganizationPresentationEntity.LogoImgYOffset)) {
-
-					if (loadedImage == null) {
-						logoImg.SetImageResource (Resource.Drawable.loader404);
-					} else {
-						logoImg.SetImageBitmap (loadedImage);
+			// The organization and its logo may come from the network, so they are fetched off the
+			// UI thread and the views are filled on it.
+			ThreadPool.QueueUserWorkItem ((o) => {
+				try {
+					var organization = this.productProvider.GetOrganization (organizationId);
+					if (organization.Organization != null && organization.Organization.OrganizationPresentationEntity.LogoImgId != null) {
+						this.imageLoader.Load (
+							organization.Organization.OrganizationPresentationEntity.LogoImgId,
+							organization.Organization.OrganizationPresentationEntity.LogoImgXOffset,
+							organization.Organization.OrganizationPresentationEntity.LogoImgYOffset);
 					}
+					this.RunOnUiThread (() => {
+						var nameTxt = this.FindViewById<TextView> (Resource.Id.product_name);
+						var aboutTxt = this.FindViewById<TextView> (Resource.Id.about_organization);
+						var logoImg = this.FindViewById<ImageView> (Resource.Id.product_image);
+
+						// An organization the service has no result for comes back as an empty model; the
+						// screen then stays blank.
+						if (organization.Organization == null) {
+							return;
+						}
+						nameTxt.SetText (organization.Organization.OrganizationEntity.Name, TextView.BufferType.Normal);
+						aboutTxt.SetText (organization.Organization.OrganizationEntity.About, TextView.BufferType.Normal);
+						// When the logo id is null or the image fails to load, the loader404 drawable is shown
+						// instead.
+						if (organization.Organization.OrganizationPresentationEntity.LogoImgId != null) {
+							using (var loadedImage = this.imageLoader.GetImage (
+									 organization.Organization.OrganizationPresentationEntity.LogoImgId,
+									 organization.Organization.OrganizationPresentationEntity.LogoImgXOffset,
+									 organization.Organization.OrganizationPresentationEntity.LogoImgYOffset)) {
+
+								if (loadedImage == null) {
+									logoImg.SetImageResource (Resource.Drawable.loader404);
+								} else {
+									logoImg.SetImageBitmap (loadedImage);
+								}
+							}
+						} else {
+							logoImg.SetImageResource (Resource.Drawable.loader404);
+						}
+					});
+				} catch (Exception) {
+					this.RunOnUiThread (() => {
+						var builder = new AlertDialog.Builder (this);
+						builder.SetMessage ("Nessuna connessione.");
+						builder.SetPositiveButton ("ok", (d, x) => { });
+						builder.Show ();
+					});
 				}
-			} else {
-				logoImg.SetImageResource (Resource.Drawable.loader404);
-			}
+			});
 		}
 
 	}
