@@ -1,6 +1,7 @@
 namespace Ixdenix.ObvoLia.Clients.Android
 {
     using System;
+    using System.Threading;
 
     using global::Android.App;
     using global::Android.OS;
@@ -85,32 +86,37 @@ namespace Ixdenix.ObvoLia.Clients.Android
         public void SetUrl(WebView webView, Guid? organizationId)
         {
             var loader = this.FindViewById<TextView>(Resource.Id.loader);
-            try
-            {
-                webView.LoadDataWithBaseURL(null, "<html><body>Caricamento in corso</body></html>", "text/html", "utf-8", null);
-                // Result blocks the calling thread, which is the UI thread here, until the API
-                // list is available; any failure, including one wrapped by the task, falls into
-                // the catch below.
-                string url = string.Format(this.startup.GetApis().Result.ShopUrlTemplate, organizationId);
-                webView.LoadUrl(url);
-            }
-            catch (Exception ex)
-            {
-                // Failures are logged remotely and answered with the same blank page and retry
-                // prompt as a page load error.
-                this.logger.Error(ex.ToString());
-                loader.Visibility = ViewStates.Gone;
-                webView.LoadDataWithBaseURL(null, "<html><body></body></html>", "text/html", "utf-8", null);
-                var builder = new global::Android.App.AlertDialog.Builder(this);
-                builder.SetMessage("Nessuna connessione.");
-                builder.SetPositiveButton(
-                    "Riprovare",
-                    delegate
-                        {
-                            this.SetUrl(webView, organizationId);
-                        });
-                builder.Show();
-            }
+            webView.LoadDataWithBaseURL(null, "<html><body>Caricamento in corso</body></html>", "text/html", "utf-8", null);
+            // The API list may come from the network, so it is read off the UI thread; the page
+            // and the retry prompt are then shown on the UI thread.
+            ThreadPool.QueueUserWorkItem(o =>
+                {
+                    try
+                    {
+                        string url = string.Format(this.startup.GetApis().Result.ShopUrlTemplate, organizationId);
+                        this.RunOnUiThread(() => webView.LoadUrl(url));
+                    }
+                    catch (Exception ex)
+                    {
+                        // Failures are logged remotely and answered with the same blank page and
+                        // retry prompt as a page load error.
+                        this.logger.Error(ex.ToString());
+                        this.RunOnUiThread(() =>
+                            {
+                                loader.Visibility = ViewStates.Gone;
+                                webView.LoadDataWithBaseURL(null, "<html><body></body></html>", "text/html", "utf-8", null);
+                                var builder = new global::Android.App.AlertDialog.Builder(this);
+                                builder.SetMessage("Nessuna connessione.");
+                                builder.SetPositiveButton(
+                                    "Riprovare",
+                                    delegate
+                                        {
+                                            this.SetUrl(webView, organizationId);
+                                        });
+                                builder.Show();
+                            });
+                    }
+                });
         }
     }
 }
