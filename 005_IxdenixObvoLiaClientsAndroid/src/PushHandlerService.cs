@@ -131,13 +131,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
       var notificationManager = GetSystemService(Context.NotificationService) as NotificationManager;
 
       var resultIntent = new Intent(this, typeof(ProvisionDetailsActivity));
-      // Request code 0 with UpdateCurrent reuses one PendingIntent, so earlier offer notifications
-      // open the latest provision id.
+      // The request code follows the provision id, so each provision's notifications keep their
+      // own PendingIntent and open that provision.
       resultIntent.PutExtra("provisionId", provisionId.ToString());
 
       var notificationIntent = PendingIntent.GetActivity(
           this,
-          0,
+          provisionId.GetHashCode(),
           resultIntent,
           PendingIntentFlags.UpdateCurrent);
 
