@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Provider;
 using Ixdenix.ObvoLia.BusinessLayer.Entities;
+using Ixdenix.ObvoLia.Clients.Android;
 using Ixdenix.Stubs.Device;
 using Ixdenix.Stubs.Server;
 using PushSharp.Client;
@@ -108,6 +109,8 @@ namespace Ixdenix.Tests
             Assert.Equal(PushClient.GetRegistrationId(null), registration.Token);
 
             Assert.Contains("notification [0] \"Obvolia\" \"Nuove offerte\" (2)", device.Execute("push nt=3 no=" + user.Provisions[0].Id + " alert=Nuove offerte badge=2"));
+            // A later offer for another provision does not change where the first one leads.
+            device.Execute("push nt=3 no=" + Guid.NewGuid() + " alert=Altre offerte");
             var details = device.Execute("notification 0");
             Assert.StartsWith("ProvisionDetailsActivity\n", details);
             Assert.Contains("[1] listprovision=\"scarpe\"", details);
@@ -125,6 +128,13 @@ namespace Ixdenix.Tests
 
             Assert.Contains("notification [0] \"Obvolia\" \"Acquisto\"", device.Execute("push nt=4 no=d0000000-0000-4000-8000-000000000002 alert=Acquisto"));
             Assert.Contains("PurchaseActivity\nproduct_image ImageView image=none\nproduct_name TextView \"Due pizze margherita\"", device.Execute("notification 0"));
+
+            // A purchase the service has no result for is an empty model in the client's cache.
+            var missing = Guid.NewGuid();
+            new CacheProvider(TimeSpan.FromDays(1)).GetFromCache(() => new PurchaseViewModel(), "OwnerService.PurchaseGetById", missing);
+            var empty = device.Execute("start PurchaseActivity purchaseId=" + missing);
+            Assert.DoesNotContain("crash:", empty);
+            Assert.Contains("PurchaseActivity\nproduct_image ImageView image=none\nproduct_name TextView \"\"", empty);
         }
 
         [Fact]

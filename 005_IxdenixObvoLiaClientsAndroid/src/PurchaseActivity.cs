@@ -64,6 +64,11 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			var totalDesc = this.FindViewById<TextView> (Resource.Id.total_desc);
 			var shippingMethodTxt = this.FindViewById<ImageView> (Resource.Id.product_image);
 
+			// A purchase the service has no result for comes back as an empty model; the screen
+			// then stays blank.
+			if (purchase.Purchase == null) {
+				return;
+			}
 			nameTxt.SetText (purchase.Purchase.TotalDesc, TextView.BufferType.Normal);
 			// TotalPrice is shown through ToString, so its format follows the device culture.
 			totalDesc.SetText (purchase.Purchase.TotalPrice.ToString(), TextView.BufferType.Normal);
