@@ -174,6 +174,11 @@ namespace Android.App
         {
             DeviceHost.HideDialog(this);
         }
+
+        public void Dismiss()
+        {
+            DeviceHost.HideDialog(this);
+        }
     }
 
     public class AlertDialog : Dialog
