@@ -28,13 +28,22 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
         /// <summary>
         /// Null until the first load finishes, and null still allows a scroll load. False while a
-        /// page is being fetched or after a short or empty page. True after a full page.
+        /// page is being fetched or after a short or empty page. True after a full page or a failed
+        /// page fetch.
         /// </summary>
         private bool? canLoadNewSet;
         /// <summary>
         /// Rows per page. It also sets the scroll trigger: pageSize / 4 is 2 with integer division.
         /// </summary>
         private int pageSize = 10;
+        /// <summary>
+        /// The terms of the search that filled the list, null for the first load. Later pages are
+        /// fetched for them.
+        /// </summary>
+        private string searchTerms;
+
+        // Repository events are raised on the thread that fetches; each fetch names here the adapter its rows go to.
+        [ThreadStatic] private static OrganizationListAdapter fetchAdapter;
 
         public SearchShopsFavoriteActivity(ICacheProvider cacheProvider, IGlobalInfo globalInfo, IImageLoader imageLoader, IOrganizationRepository searchProvider, IPager pager)
         {
@@ -107,6 +116,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             searchProvider.OnItemReady += (sender, e) =>
                                               {
                                                   var item = e.Item as OrganizationViewModel;
+                                                  var target = fetchAdapter;
 
                                                   if (item.Organization.OrganizationPresentationEntity.LogoImgId.HasValue){
                                                       // Logos load on the thread pool so a slow image does
@@ -116,14 +126,14 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                   }
 
                                                   // The handler can run on a thread-pool thread, and
-                                                  // the adapter must be changed on the UI thread. It
-                                                  // looks up the current adapter, so after a new
-                                                  // search the rows go to the new one.
+                                                  // the adapter must be changed on the UI thread. The
+                                                  // rows go to the adapter of the fetch that raised
+                                                  // them, so rows of a fetch begun before a new search
+                                                  // go to the old adapter, which no longer shows.
                                                   RunOnUiThread(() =>
                                                                     {
-                                                                        var current = organizationListView.Adapter as OrganizationListAdapter;
-                                                                        current.Organizations.Add(item);
-                                                                        current.NotifyDataSetChanged();
+                                                                        target.Organizations.Add(item);
+                                                                        target.NotifyDataSetChanged();
                                                                     });
                                               };
 
@@ -133,6 +143,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                                // Read here on the UI thread, before the work item
                                                                // is queued.
                                                                int totalLoadedOrganizations = e.View.Adapter.Count;
+                                                               var pageAdapter = e.View.Adapter as OrganizationListAdapter;
+                                                               var searchTerms = this.searchTerms;
 
                                                                // With 10 per page the trigger is 2 rows from the
                                                                // end. With 10 rows loaded it fires once position 9,
@@ -144,6 +156,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                                    canLoadNewSet = false;
                                                                    ThreadPool.QueueUserWorkItem(o =>
                                                                    {
+                                                                       fetchAdapter = pageAdapter;
                                                                        // For example, 20 rows loaded gives page 1, so page
                                                                        // 2 is asked for next.
                                                                        var currentPage = (totalLoadedOrganizations / pageSize) - 1; //pages index start from 0
@@ -152,17 +165,27 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                                                                        try
                                                                        {
-                                                                           var organizations = searchProvider.GetOrganizationFavorites(textSearch.Text, newStartFrom, newEndIndex);
+                                                                           var organizations = searchProvider.GetOrganizationFavorites(searchTerms, newStartFrom, newEndIndex);
 
                                                                            // A page shorter than pageSize marks the end of the
                                                                            // favourites, so scrolling stops loading.
-                                                                           canLoadNewSet = organizations.Count >= pageSize;
+                                                                           RunOnUiThread(() => { if (organizationListView.Adapter == pageAdapter) canLoadNewSet = organizations.Count >= pageSize; });
                                                                        }
-                                                                       catch (ApiEmptyResult)
+                                                                       catch (Exception)
                                                                        {
-                                                                           // An empty result leaves canLoadNewSet false, so no
-                                                                           // more pages are asked for.
+                                                                           // A failed fetch shows the alert and sets
+                                                                           // canLoadNewSet again, so a later scroll asks for
+                                                                           // the page again.
                                                                            var organizations = new List<OrganizationViewModel>();
+                                                                           RunOnUiThread(() =>
+                                                                                             {
+                                                                                                 if (organizationListView.Adapter == pageAdapter)
+                                                                                                     canLoadNewSet = true;
+                                                                                                 AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                                                                                                 builder.SetMessage("Non va internet. Riprovare piu' tardi");
+                                                                                                 builder.SetPositiveButton("Ok", delegate { });
+                                                                                                 builder.Show();
+                                                                                             });
                                                                        }
                                                                    });
                                                                }
@@ -170,17 +193,25 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
             ThreadPool.QueueUserWorkItem(o =>
             {
+                fetchAdapter = adapter;
                 try
                 {
                     // First page of favourites with no search text, rows 1 to pageSize. If this
-                    // throws ApiEmptyResult, canLoadNewSet stays null and a scroll can still try
+                    // fails, the alert shows, canLoadNewSet stays null and a scroll can still try
                     // the next page.
                     var organizations = searchProvider.GetOrganizationFavorites(null, start: 1, end: this.pageSize);
 
-                    canLoadNewSet = organizations.Count >= pageSize;
+                    RunOnUiThread(() => { if (organizationListView.Adapter == adapter) canLoadNewSet = organizations.Count >= pageSize; });
                 }
-                catch (ApiEmptyResult)
+                catch (Exception)
                 {
+                    RunOnUiThread(() =>
+                    {
+                        AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                        builder.SetMessage("Non va internet. Riprovare piu' tardi");
+                        builder.SetPositiveButton("Ok", delegate { });
+                        builder.Show();
+                    });
                 }
             });
 
@@ -200,12 +231,15 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                                        //ricreo (svuoto) l'adapter cosi' da svuotare l'elenco dei negozi attuale
                                        var adapter2 = new OrganizationListAdapter(this, new List<OrganizationViewModel>());
-                                       // From here on, rows from OnItemReady go to this new
+                                       // The rows of the fetch queued below go to this new
                                        // adapter.
                                        organizationListView.Adapter = adapter2;
+                                       // Later pages of this list are fetched for these terms.
+                                       this.searchTerms = searchTerms;
 
                                        ThreadPool.QueueUserWorkItem(o =>
                                                                         {
+                                                                            fetchAdapter = adapter2;
                                                                             try
                                                                             {
                                                                                 // Every search starts again at the first page of
@@ -213,19 +247,26 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                                                 // page alone.
                                                                                 var organizations = searchProvider.GetOrganizationFavorites(searchTerms, start: 1, end: this.pageSize);
 
-                                                                                canLoadNewSet = organizations.Count >= pageSize;
+                                                                                RunOnUiThread(() => { if (organizationListView.Adapter == adapter2) canLoadNewSet = organizations.Count >= pageSize; });
                                                                             }
-                                                                            catch (ApiEmptyResult)
+                                                                            catch (Exception)
                                                                             {
+                                                                                RunOnUiThread(() =>
+                                                                                                  {
+                                                                                                      AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                                                                                                      builder.SetMessage("Non va internet. Riprovare piu' tardi");
+                                                                                                      builder.SetPositiveButton("Ok", delegate { });
+                                                                                                      builder.Show();
+                                                                                                  });
                                                                             }
                                                                             finally
                                                                             {
-                                                                                // Hidden on the UI thread whatever the fetch
+                                                                                // Dismissed on the UI thread whatever the fetch
                                                                                 // outcome, since the dialog belongs to that thread.
                                                                                 RunOnUiThread(() =>
                                                                                                   {
                                                                                                       if (_progressDialog != null)
-                                                                                                          _progressDialog.Hide();
+                                                                                                          _progressDialog.Dismiss();
                                                                                                   });
                                                                             }
                                                                         });
@@ -233,7 +274,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                    catch (ApiEmptyResult)
                                    {
                                        if (_progressDialog != null)
-                                           _progressDialog.Hide();
+                                           _progressDialog.Dismiss();
 
                                        AlertDialog.Builder builder = new AlertDialog.Builder(this);
                                        builder.SetMessage("Non va internet. Riprovare piu' tardi");
