@@ -34,10 +34,18 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 
 		/// <summary>
 		/// Null before the first page arrives; false during a load or after a short page; true
-		/// while more pages may exist.
+		/// while more pages may exist or after a failed page load.
 		/// </summary>
 		private bool? canLoadNewSet = null;
 		private int pageSize = 10;
+		/// <summary>
+		/// The terms of the search that filled the list, null for the first load; scroll loads use
+		/// them.
+		/// </summary>
+		private string searchTerms;
+
+		// Repository events are raised on the thread that fetches; each fetch names here the adapter its rows go to.
+		[ThreadStatic] private static OffersListAdapter fetchAdapter;
 
 		public SearchProductFavoriteActivity (
 			ICacheProvider cacheProvider, 
@@ -103,15 +111,15 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			productListView.Adapter = productListAdapter;
 
             // Items may arrive off the UI thread: the image is pre-cached in the background and
-            // the adapter is updated only on the UI thread.
+            // the adapter of the fetch that raised them is updated only on the UI thread.
             this.searchProvider.OnItemReady += (object sender, ItemReadyEventArgs e) => {
 				OfferViewModel item = e.Item as OfferViewModel;
+				OffersListAdapter adapter = fetchAdapter;
                 
 				this.PreCacheImages(item);
 
 
                 this.RunOnUiThread(() => {
-					OffersListAdapter adapter = productListView.Adapter as OffersListAdapter;
 					adapter.Products.Add(item);
 					adapter.NotifyDataSetChanged();
 				});
@@ -120,6 +128,8 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			productListView.ScrollStateChanged += (object sender, AbsListView.ScrollStateChangedEventArgs e) => {
 				int lastVisiblePosition = e.View.LastVisiblePosition;
 				int totalLoadedProducts = e.View.Adapter.Count;
+				OffersListAdapter adapter = e.View.Adapter as OffersListAdapter;
+				string searchTerms = this.searchTerms;
 
 				// last visible + pageSize/4 > totalLoadedProducts
 				//  ==>  last visible > totalLoadedProducts - pageSize/4
@@ -131,6 +141,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 					this.canLoadNewSet = false;
 
 					ThreadPool.QueueUserWorkItem((o) => {
+						fetchAdapter = adapter;
 						// With 20 items loaded and pageSize 10 the last full page is 1, so page 2
 						// is requested next.
 						int lastLoadedPageNumber = totalLoadedProducts / this.pageSize - 1;
@@ -138,15 +149,31 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 						int lastIndex = this.pager.GetEndIndex(lastLoadedPageNumber + 1, this.pageSize);
 
 					try{
-							// Scroll loads reuse the current search text, so later pages follow
+							// Scroll loads reuse the terms of the last search, so later pages follow
 							// the last search.
-							IList<OfferViewModel> products = this.searchProvider.GetProductsFavorite(textSearch.Text, startFrom, lastIndex);
+							IList<OfferViewModel> products = this.searchProvider.GetProductsFavorite(searchTerms, startFrom, lastIndex);
 
 
-							this.canLoadNewSet = (products.Count >= this.pageSize);							
+							this.RunOnUiThread(() => {
+								if (productListView.Adapter == adapter) {
+									this.canLoadNewSet = (products.Count >= this.pageSize);
+								}
+							});
 
 						} catch (ApiEmptyResult ex) {
 							var products = new List<OfferViewModel>();
+							// A failed load lets a later scroll ask for the page again.
+							this.RunOnUiThread(() => {
+								if (productListView.Adapter == adapter) {
+									this.canLoadNewSet = true;
+								}
+								AlertDialog.Builder builder = new AlertDialog.Builder((Context)this);
+
+								builder.SetMessage("Non va internet. Riprovare piu' tardi");
+								builder.SetPositiveButton("Ok", (d, x) => { return; });
+
+								builder.Show();
+							});
 						}
 					});
 				}
@@ -155,12 +182,25 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 
 			// The first page is loaded with no search terms, which requests all favourites.
 			ThreadPool.QueueUserWorkItem((o) => {
+				fetchAdapter = productListAdapter;
 				try {
 					IList<OfferViewModel> products = this.searchProvider.GetProductsFavorite(null, 1, this.pageSize);
 
-					this.canLoadNewSet = (products.Count >= this.pageSize);
+					this.RunOnUiThread(() => {
+						if (productListView.Adapter == productListAdapter) {
+							this.canLoadNewSet = (products.Count >= this.pageSize);
+						}
+					});
 					
 				} catch (ApiEmptyResult ex) {
+					this.RunOnUiThread(() => {
+						AlertDialog.Builder builder = new AlertDialog.Builder((Context)this);
+
+						builder.SetMessage("Non va internet. Riprovare piu' tardi");
+						builder.SetPositiveButton("Ok", (d, x) => { return; });
+
+						builder.Show();
+					});
 				}
 			});
 
@@ -178,28 +218,42 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 
 					OffersListAdapter productListAdapter2 = new OffersListAdapter(this as Activity, new List<OfferViewModel>());
 					productListView.Adapter = productListAdapter2;
+					this.searchTerms = searchTerms;
 
 					ThreadPool.QueueUserWorkItem((o) => {
+						fetchAdapter = productListAdapter2;
 						try {
 							IList<OfferViewModel> products = this.searchProvider.GetProductsFavorite(searchTerms, 1, this.pageSize);
 
-							this.canLoadNewSet = (products.Count >= this.pageSize);
+							this.RunOnUiThread(() => {
+								if (productListView.Adapter == productListAdapter2) {
+									this.canLoadNewSet = (products.Count >= this.pageSize);
+								}
+							});
 
 						} catch (ApiEmptyResult ex) {
+							this.RunOnUiThread(() => {
+								AlertDialog.Builder builder = new AlertDialog.Builder((Context)this);
+
+								builder.SetMessage("Non va internet. Riprovare piu' tardi");
+								builder.SetPositiveButton("Ok", (d, x) => { return; });
+
+								builder.Show();
+							});
 						}
 
-						// The progress dialog is hidden on the UI thread once the query ends,
+						// The progress dialog is dismissed on the UI thread once the query ends,
 						// whether or not it returned results.
 						this.RunOnUiThread(() => {
 							if (progressDialog != null) {
-								progressDialog.Hide();
+								progressDialog.Dismiss();
 							}	
 						});
 					});
 
 				} catch (ApiEmptyResult ex) {
 					if (progressDialog != null) {
-						progressDialog.Hide();
+						progressDialog.Dismiss();
 					}						
 					AlertDialog.Builder builder = new AlertDialog.Builder((Context)this);
 
