@@ -70,12 +70,16 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     inputMethodManager.HideSoftInputFromWindow(phoneNumberText.WindowToken, HideSoftInputFlags.None);
 
                     // The dialog is kept in a captured variable so the WebView load and error
-                    // handlers can hide it later.
+                    // handlers can dismiss it later.
                     progressDialog = ProgressDialog.Show(this, "Attendi...", "Cerchiamo i prodoti...", true);
                     FindViewById<WebView>(Resource.Id.webView).LoadUrl(GetSearchStr(searchTerms));
                 }
                 catch (ApiEmptyResult)
                 {
+                    if (progressDialog != null)
+                    {
+                        progressDialog.Dismiss();
+                    }
                     var alert = new AlertDialog.Builder(this);
                     alert.SetMessage("Non va internet. Riprovare piu' tardi");
                     alert.SetPositiveButton("Ok", (d, x) => { /* no func */ });
@@ -98,7 +102,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
                     if (progressDialog != null)
                     {
-                        progressDialog.Hide();
+                        progressDialog.Dismiss();
                     }
                 };
 
@@ -106,7 +110,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
                     if (progressDialog != null)
                     {
-                        progressDialog.Hide();
+                        progressDialog.Dismiss();
                         var alert = new AlertDialog.Builder(this);
                         alert.SetMessage("Non e' stato possibile esequire la ricerca. Riprova");
                         alert.SetPositiveButton("Ok", (d, x) => { /* no func */ });
@@ -135,7 +139,6 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// </summary>
         string GetSearchStr(string searchTerms)
         {
-            var globalInfo = new GlobalInfo();
             var apiEndPoints = cacheProvider.GetFromCache(() =>
             {
                 // Any failure, including a missing Result, is rethrown as ApiEmptyResult, which is
@@ -158,12 +161,12 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
             if (apiEndPoints.Result.AppSearchOffersUrlTemplate == null)
             {
-                throw new Exception("AppSearchOffersUrlTemplate is null");
+                throw new ApiEmptyResult();
             }
 
-            // The template gets the terms as {0} and empty strings as {1} to {3}. For example,
-            // "s?q={0}&p={1}" with "tv" gives "s?q=tv&p=".
-            return (string.Format(apiEndPoints.Result.AppSearchOffersUrlTemplate, searchTerms ?? string.Empty, string.Empty, string.Empty, string.Empty));
+            // The template gets the URL-encoded terms as {0} and empty strings as {1} to {3}. For
+            // example, "s?q={0}&p={1}" with "tv" gives "s?q=tv&p=".
+            return (string.Format(apiEndPoints.Result.AppSearchOffersUrlTemplate, Uri.EscapeDataString(searchTerms ?? string.Empty), string.Empty, string.Empty, string.Empty));
         }
     }
 }

@@ -66,12 +66,16 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     inputMethodManager.HideSoftInputFromWindow(phoneNumberText.WindowToken, HideSoftInputFlags.None);
 
                     // The dialog is kept in a captured variable so the WebView load and error
-                    // handlers can hide it.
+                    // handlers can dismiss it.
                     progressDialog = ProgressDialog.Show(this, "Attendi...", "Cerchiamo i negozi...", true);
                     FindViewById<WebView>(Resource.Id.webView).LoadUrl(GetSearchStr(searchTerms));
                 }
                 catch (ApiEmptyResult)
                 {
+                    if (progressDialog != null)
+                    {
+                        progressDialog.Dismiss();
+                    }
                     var alert = new AlertDialog.Builder(this);
                     alert.SetMessage("Non va internet. Riprovare piu' tardi");
                     alert.SetPositiveButton("Ok", (d, x) => { /* no func */ });
@@ -92,7 +96,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
                     if (progressDialog != null)
                     {
-                        progressDialog.Hide();
+                        progressDialog.Dismiss();
                     }
                 };
 
@@ -100,7 +104,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
                     if (progressDialog != null)
                     {
-                        progressDialog.Hide();
+                        progressDialog.Dismiss();
                         var alert = new AlertDialog.Builder(this);
                         alert.SetMessage("Non e' stato possibile esequire la ricerca. Riprova");
                         alert.SetPositiveButton("Ok", (d, x) => { /* no func */ });
@@ -123,12 +127,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
         }
 
         /// <summary>
-        /// Formats AppSearchShopsUrlTemplate with the terms as {0} and empty strings for {1} to
-        /// {3}.
+        /// Formats AppSearchShopsUrlTemplate with the URL-encoded terms as {0} and empty strings for
+        /// {1} to {3}.
         /// </summary>
         string GetSearchStr(string searchTerms)
         {
-            var globalInfo = new GlobalInfo();
             var apiEndPoints = cacheProvider.GetFromCache(() =>
             {
                 try
@@ -149,10 +152,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
             if (apiEndPoints.Result.AppSearchShopsUrlTemplate == null)
             {
-                throw new Exception("AppSearchShopsUrlTemplate is null");
+                throw new ApiEmptyResult();
             }
 
-            return (string.Format(apiEndPoints.Result.AppSearchShopsUrlTemplate, searchTerms ?? string.Empty, string.Empty, string.Empty, string.Empty));
+            return (string.Format(apiEndPoints.Result.AppSearchShopsUrlTemplate, Uri.EscapeDataString(searchTerms ?? string.Empty), string.Empty, string.Empty, string.Empty));
         }
     }
 }
