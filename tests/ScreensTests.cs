@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Ixdenix.Api.ServiceLayer.Contract;
 using Ixdenix.ObvoLia.BusinessLayer.Entities;
 using Ixdenix.ObvoLia.Clients.Android;
 using Ixdenix.ObvoLia.ServiceLayer.Contract.Data;
@@ -131,6 +132,113 @@ namespace Ixdenix.Tests
             var shops = device.Execute("tap buttonSearch");
             Assert.Contains("page: Negozi: vini Enoteca Roma , Roma\n", shops);
             Assert.DoesNotContain("\ndialog ", shops);
+            device.Execute("type textSearch vini & olio");
+            Assert.Contains("page: Negozi: vini & olio\n", device.Execute("tap buttonSearch"));
+            device.Execute("start SearchProductActivity1");
+            device.Execute("type textSearch pane & olio");
+            Assert.Contains("page: Offerte: pane & olio\n", device.Execute("tap buttonSearch"));
+        }
+
+        const string NoInternet = "dialog \"Non va internet. Riprovare piu' tardi\" [Ok]";
+        const string Down = "http://127.0.0.1:1/Obvolia/PooObvoLiaService.svc";
+
+        /// <summary>Puts the server's configuration, changed, in the client's cache, as if the server had sent it.</summary>
+        void Configure(Action<Apis> change)
+        {
+            var response = this.server.Startup().GetApis();
+            change(response.Result);
+            var cache = new CacheProvider(TimeSpan.FromDays(1));
+            cache.Delete("ObvoLiaStartupService.GetApis");
+            cache.GetFromCache(() => response, "ObvoLiaStartupService.GetApis");
+        }
+
+        [Fact]
+        public void WebSearchScreensAlertAndCloseTheirDialogWithoutTheirTemplate()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "mario");
+            this.Configure(a => a.AppSearchOffersUrlTemplate = null);
+            Assert.Contains(NoInternet, device.Execute("start SearchProductActivity1"));
+            device.Execute("dialog Ok");
+            var offers = device.Execute("tap buttonSearch");
+            Assert.Contains(NoInternet, offers);
+            Assert.DoesNotContain("Cerchiamo", offers);
+
+            this.Configure(a => a.AppSearchShopsUrlTemplate = null);
+            Assert.Contains(NoInternet, device.Execute("start SearchShopsActivity1"));
+            device.Execute("dialog Ok");
+            var shops = device.Execute("tap buttonSearch");
+            Assert.Contains(NoInternet, shops);
+            Assert.DoesNotContain("Cerchiamo", shops);
+        }
+
+        [Fact]
+        public void SearchListsPageTheSearchedTermsNotTheTypedOnes()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "typed8");
+            int shops;
+            lock (this.Store)
+            {
+                this.UserOf("typed8").FavouriteOrganizations.AddRange(this.Store.Organizations.Concat(this.Store.Organizations).Select(o => o.Id));
+                this.UserOf("typed8").FavouriteOffers.AddRange(this.Store.Offers.Take(12).Select(p => p.ProductOrganization.Id));
+                shops = this.Store.Organizations.Count;
+                this.Store.Organizations.AddRange(this.Store.Organizations.ToList());
+            }
+            try
+            {
+                Assert.Contains("organizations ListView 10 rows", device.Execute("start SearchShopsActivity"));
+                device.Execute("type textSearch vini");
+                Assert.Contains("organizations ListView 12 rows", device.Execute("scroll organizations"));
+            }
+            finally
+            {
+                lock (this.Store)
+                    this.Store.Organizations.RemoveRange(shops, shops);
+            }
+
+            Assert.Contains("organizations ListView 10 rows", device.Execute("start SearchShopsFavoriteActivity"));
+            device.Execute("type textSearch vini");
+            Assert.Contains("organizations ListView 12 rows", device.Execute("scroll organizations"));
+
+            Assert.Contains("products_list ListView 10 rows", device.Execute("start SearchProductFavoriteActivity"));
+            device.Execute("type text_search pane");
+            Assert.Contains("products_list ListView 12 rows", device.Execute("scroll products_list"));
+        }
+
+        [Fact]
+        public void FavouriteOffersTellAFailedFetchAndPageAgain()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "down8");
+            lock (this.Store)
+                this.UserOf("down8").FavouriteOffers.AddRange(this.Store.Offers.Take(12).Select(p => p.ProductOrganization.Id));
+            this.Configure(a => a.ObvoLiaServicePooUrl = Down);
+            Assert.Contains(NoInternet, device.Execute("start SearchProductFavoriteActivity"));
+            device.Execute("dialog Ok");
+            device.Execute("type text_search pane");
+            var search = device.Execute("tap search_button");
+            Assert.Contains(NoInternet, search);
+            Assert.DoesNotContain("Cerchiamo", search);
+            device.Execute("dialog Ok");
+
+            this.Configure(a => { });
+            device.Execute("type text_search");
+            Assert.Contains("products_list ListView 10 rows", device.Execute("tap search_button"));
+            this.Configure(a => a.ObvoLiaServicePooUrl = Down);
+            Assert.Contains(NoInternet, device.Execute("scroll products_list"));
+            device.Execute("dialog Ok");
+            this.Configure(a => { });
+            Assert.Contains("products_list ListView 12 rows", device.Execute("scroll products_list"));
+        }
+
+        [Fact]
+        public void ShopSearchTellsAFailedFetch()
+        {
+            var device = DeviceFixture.SignedIn(this.server, "downshops8");
+            device.Execute("start SearchShopsActivity");
+            this.Configure(a => a.ObvoLiaServicePooUrl = Down);
+            device.Execute("type textSearch vini");
+            var shops = device.Execute("tap btnSearch");
+            Assert.Contains(NoInternet, shops);
+            Assert.DoesNotContain("Cerchiamo", shops);
         }
 
         [Fact]
