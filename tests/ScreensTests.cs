@@ -147,9 +147,8 @@ namespace Ixdenix.Tests
         {
             var response = this.server.Startup().GetApis();
             change(response.Result);
-            var cache = new CacheProvider(TimeSpan.FromDays(1));
-            cache.Delete("ObvoLiaStartupService.GetApis");
-            cache.GetFromCache(() => response, "ObvoLiaStartupService.GetApis");
+            // With no lifetime the cached configuration is stale, so this one replaces it.
+            new CacheProvider(TimeSpan.Zero).GetFromCache(() => response, "ObvoLiaStartupService.GetApis");
         }
 
         [Fact]
