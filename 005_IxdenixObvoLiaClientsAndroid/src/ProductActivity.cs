@@ -1,6 +1,7 @@
 namespace Ixdenix.ObvoLia.Clients.Android
 {
     using System;
+    using System.Threading;
 
     using global::Android.App;
     using global::Android.OS;
@@ -81,28 +82,34 @@ namespace Ixdenix.ObvoLia.Clients.Android
         private void SetUrl(WebView webView, Guid? organizationId)
         {
             var loader = this.FindViewById<TextView>(Resource.Id.loader);
-            try
-            {
-                // Result blocks the UI thread until the API list is available; failures land in
-                // the catch and show the retry prompt.
-                string url = string.Format(this.startup.GetApis().Result.NewProductUrlTemplate, organizationId);
-                webView.LoadUrl(url);
-            }
-            catch (Exception ex)
-            {
-                this.logger.Error(ex.ToString());
-                loader.Visibility = ViewStates.Gone;
-                webView.LoadDataWithBaseURL(null, "<html><body></body></html>", "text/html", "utf-8", null);
-                var builder = new global::Android.App.AlertDialog.Builder(this);
-                builder.SetMessage("Nessuna connessione.");
-                builder.SetPositiveButton(
-                    "Riprovare",
-                    delegate
-                        {
-                            this.SetUrl(webView, organizationId);
-                        });
-                builder.Show();
-            }
+            // The API list may come from the network, so it is read off the UI thread; the page
+            // and the retry prompt are then shown on the UI thread.
+            ThreadPool.QueueUserWorkItem(o =>
+                {
+                    try
+                    {
+                        string url = string.Format(this.startup.GetApis().Result.NewProductUrlTemplate, organizationId);
+                        this.RunOnUiThread(() => webView.LoadUrl(url));
+                    }
+                    catch (Exception ex)
+                    {
+                        this.logger.Error(ex.ToString());
+                        this.RunOnUiThread(() =>
+                            {
+                                loader.Visibility = ViewStates.Gone;
+                                webView.LoadDataWithBaseURL(null, "<html><body></body></html>", "text/html", "utf-8", null);
+                                var builder = new global::Android.App.AlertDialog.Builder(this);
+                                builder.SetMessage("Nessuna connessione.");
+                                builder.SetPositiveButton(
+                                    "Riprovare",
+                                    delegate
+                                        {
+                                            this.SetUrl(webView, organizationId);
+                                        });
+                                builder.Show();
+                            });
+                    }
+                });
         }
     }
 }

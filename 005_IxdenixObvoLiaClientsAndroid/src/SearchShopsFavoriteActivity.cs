@@ -177,15 +177,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                                            // canLoadNewSet again, so a later scroll asks for
                                                                            // the page again.
                                                                            var organizations = new List<OrganizationViewModel>();
-                                                                           RunOnUiThread(() =>
-                                                                                             {
-                                                                                                 if (organizationListView.Adapter == pageAdapter)
-                                                                                                     canLoadNewSet = true;
-                                                                                                 AlertDialog.Builder builder = new AlertDialog.Builder(this);
-                                                                                                 builder.SetMessage("Non va internet. Riprovare piu' tardi");
-                                                                                                 builder.SetPositiveButton("Ok", delegate { });
-                                                                                                 builder.Show();
-                                                                                             });
+                                                                           RunOnUiThread(() => { if (organizationListView.Adapter == pageAdapter) canLoadNewSet = true; });
+                                                                           ShowFetchFailed();
                                                                        }
                                                                    });
                                                                }
@@ -205,13 +198,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 }
                 catch (Exception)
                 {
-                    RunOnUiThread(() =>
-                    {
-                        AlertDialog.Builder builder = new AlertDialog.Builder(this);
-                        builder.SetMessage("Non va internet. Riprovare piu' tardi");
-                        builder.SetPositiveButton("Ok", delegate { });
-                        builder.Show();
-                    });
+                    ShowFetchFailed();
                 }
             });
 
@@ -251,13 +238,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                                             }
                                                                             catch (Exception)
                                                                             {
-                                                                                RunOnUiThread(() =>
-                                                                                                  {
-                                                                                                      AlertDialog.Builder builder = new AlertDialog.Builder(this);
-                                                                                                      builder.SetMessage("Non va internet. Riprovare piu' tardi");
-                                                                                                      builder.SetPositiveButton("Ok", delegate { });
-                                                                                                      builder.Show();
-                                                                                                  });
+                                                                                ShowFetchFailed();
                                                                             }
                                                                             finally
                                                                             {
@@ -282,6 +263,20 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                        builder.Show();
                                    }
                                };
+        }
+
+        /// <summary>
+        /// Shows, on the UI thread, the alert for a fetch that failed.
+        /// </summary>
+        private void ShowFetchFailed()
+        {
+            RunOnUiThread(() =>
+                              {
+                              AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                              builder.SetMessage("Non va internet. Riprovare piu' tardi");
+                              builder.SetPositiveButton("Ok", delegate { });
+                              builder.Show();
+                              });
         }
     }
 }
