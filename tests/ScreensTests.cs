@@ -147,8 +147,7 @@ namespace Ixdenix.Tests
         {
             var response = this.server.Startup().GetApis();
             change(response.Result);
-            // With no lifetime the cached configuration is stale, so this one replaces it.
-            new CacheProvider(TimeSpan.Zero).GetFromCache(() => response, "ObvoLiaStartupService.GetApis");
+            Answered(response, "ObvoLiaStartupService.GetApis");
         }
 
         [Fact]
@@ -302,9 +301,7 @@ namespace Ixdenix.Tests
         public void LogoutWithoutALogoutPageStillSignsOut()
         {
             var device = DeviceFixture.SignedIn(this.server, "logout9");
-            var apis = this.server.Startup().GetApis();
-            apis.Result.UserLogoutPageUrl = null;
-            Answered(apis, "ObvoLiaStartupService.GetApis");
+            this.Configure(a => a.UserLogoutPageUrl = null);
 
             var screen = device.Execute("start LogoutActivity");
 
