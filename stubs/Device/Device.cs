@@ -45,11 +45,11 @@ namespace Ixdenix.Stubs.Device
             {
                 for (var folder = new DirectoryInfo(start); folder != null; folder = folder.Parent)
                 {
-                    var app = Path.Combine(folder.FullName, "005_IxdenixObvoLiaClientsAndroid");
+                    var app = Path.Combine(folder.FullName, "Ixdenix.ObvoLia.Clients.Android");
                     if (Directory.Exists(Path.Combine(app, "Resources"))) return app;
                 }
             }
-            throw new DirectoryNotFoundException("No 005_IxdenixObvoLiaClientsAndroid folder above " + Directory.GetCurrentDirectory());
+            throw new DirectoryNotFoundException("No Ixdenix.ObvoLia.Clients.Android folder above " + Directory.GetCurrentDirectory());
         }
 
         /// <summary>
