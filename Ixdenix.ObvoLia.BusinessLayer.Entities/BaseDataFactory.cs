@@ -11,57 +11,57 @@ namespace Ixdenix.ObvoLia.BusinessLayer
         /// <summary>
         /// Creates a bundle of one item with every selected role's element already constructed.
         /// </summary>
-        public static BaseData Create(BaseDataRole en)
+        public static BaseData Create(BaseDataRole roles)
         {
-            return Create(en, 1);
+            return Create(roles, 1);
         }
 
         /// <summary>
         /// Creates a bundle of the given length with every selected role's elements already
         /// constructed.
         /// </summary>
-        public static BaseData Create(BaseDataRole en, int length)
+        public static BaseData Create(BaseDataRole roles, int length)
         {
-            return Create(en, length, true);
+            return Create(roles, length, true);
         }
 
         /// <summary>
         /// With initArray false the selected arrays are allocated but every slot stays null, so the
         /// caller has to fill them.
         /// </summary>
-        public static BaseData Create(BaseDataRole en, int length, bool initArray)
+        public static BaseData Create(BaseDataRole roles, int length, bool initArray)
         {
             BaseData bd = new BaseData();
             bd.Length = length;
-            bd = Create(bd, en, initArray);
+            bd = Create(bd, roles, initArray);
             return bd;
         }
 
         /// <summary>
-        /// Allocates an array for every role present in en. Arrays for roles not in en keep their
+        /// Allocates an array for every role present in roles. Arrays for roles not in it keep their
         /// current value, so calling this again on an existing bundle adds roles without dropping
         /// the others. ProductOrganization and ProductOrganizationInfo are never set here.
         /// </summary>
-        public static BaseData Create(BaseData bd, BaseDataRole en, bool initArray)
+        public static BaseData Create(BaseData bd, BaseDataRole roles, bool initArray)
         {
             // Every call reads bd.Length, so each new array matches the bundle's declared length.
-            bd.Owner = InitBbPr<Owner>(bd, bd.Owner, BaseDataRole.Owner, bd.Length, en, initArray);
-            bd.OwnerHierarchy = InitBbPr<OwnerHierarchyBaseData>(bd, bd.OwnerHierarchy, BaseDataRole.OwnerHierarchy, bd.Length, en, initArray);
-            bd.Product = InitBbPr<ProductBaseData>(bd, bd.Product, BaseDataRole.Product, bd.Length, en, initArray);
-            bd.Purpose = InitBbPr<PurposeBaseData>(bd, bd.Purpose, BaseDataRole.Purpose, bd.Length, en, initArray);
-            bd.PurposeHierarchy = InitBbPr<PurposeHierarchyBaseData>(bd, bd.PurposeHierarchy, BaseDataRole.PurposeHierarchy, bd.Length, en, initArray);
-            bd.PurposeIdOverride = InitBbPr<PurposeIdOverrideBaseData>(bd, bd.PurposeIdOverride, BaseDataRole.PurposeIdOverride, bd.Length, en, initArray);
-            bd.OpGroup = InitBbPr<OpGroupBaseData>(bd, bd.OpGroup, BaseDataRole.OpGroup, bd.Length, en, initArray);
-            bd.Cost = InitBbPr<CostBaseData>(bd, bd.Cost, BaseDataRole.Cost, bd.Length, en, initArray);
-            bd.OpGroupHierarchy = InitBbPr<OpGroupHierarchyBaseData>(bd, bd.OpGroupHierarchy, BaseDataRole.OpGroupHierarchy, bd.Length, en, initArray);
-            bd.OpGroupType = InitBbPr<OpGroupTypeBaseData>(bd, bd.OpGroupType, BaseDataRole.OpGroupType, bd.Length, en, initArray);
-            bd.Purchase = InitBbPr<PurchaseBaseData>(bd, bd.Purchase, BaseDataRole.Purchase, bd.Length, en, initArray);
-            bd.OpGroupVisibility = InitBbPr<OpGroupVisibilityBaseData>(bd, bd.OpGroupVisibility, BaseDataRole.OpGroupVisibility, bd.Length, en, initArray);
-            bd.CostMovement = InitBbPr<CostMovementBaseData>(bd, bd.CostMovement, BaseDataRole.CostMovement, bd.Length, en, initArray);
-            bd.PurposeOwnerHierarchy = InitBbPr<PurposeOwnerHierarchyBaseData>(bd, bd.PurposeOwnerHierarchy, BaseDataRole.PurposeOwnerHierarchy, bd.Length, en, initArray);
-            bd.ProductPrice = InitBbPr<ProductOrganizationPriceBaseData>(bd, bd.ProductPrice, BaseDataRole.ProductPrice, bd.Length, en, initArray);
-            bd.PriceUnitOfMeasure = InitBbPr<UnitOfMeasureBaseData>(bd, bd.PriceUnitOfMeasure, BaseDataRole.PriceUnitOfMeasure, bd.Length, en, initArray);
-            bd.QuantityUnitOfMeasure = InitBbPr<UnitOfMeasureBaseData>(bd, bd.QuantityUnitOfMeasure, BaseDataRole.QuantityUnitOfMeasure, bd.Length, en, initArray);
+            bd.Owner = InitRoleArray<Owner>(bd, bd.Owner, BaseDataRole.Owner, bd.Length, roles, initArray);
+            bd.OwnerHierarchy = InitRoleArray<OwnerHierarchyBaseData>(bd, bd.OwnerHierarchy, BaseDataRole.OwnerHierarchy, bd.Length, roles, initArray);
+            bd.Product = InitRoleArray<ProductBaseData>(bd, bd.Product, BaseDataRole.Product, bd.Length, roles, initArray);
+            bd.Purpose = InitRoleArray<PurposeBaseData>(bd, bd.Purpose, BaseDataRole.Purpose, bd.Length, roles, initArray);
+            bd.PurposeHierarchy = InitRoleArray<PurposeHierarchyBaseData>(bd, bd.PurposeHierarchy, BaseDataRole.PurposeHierarchy, bd.Length, roles, initArray);
+            bd.PurposeIdOverride = InitRoleArray<PurposeIdOverrideBaseData>(bd, bd.PurposeIdOverride, BaseDataRole.PurposeIdOverride, bd.Length, roles, initArray);
+            bd.OpGroup = InitRoleArray<OpGroupBaseData>(bd, bd.OpGroup, BaseDataRole.OpGroup, bd.Length, roles, initArray);
+            bd.Cost = InitRoleArray<CostBaseData>(bd, bd.Cost, BaseDataRole.Cost, bd.Length, roles, initArray);
+            bd.OpGroupHierarchy = InitRoleArray<OpGroupHierarchyBaseData>(bd, bd.OpGroupHierarchy, BaseDataRole.OpGroupHierarchy, bd.Length, roles, initArray);
+            bd.OpGroupType = InitRoleArray<OpGroupTypeBaseData>(bd, bd.OpGroupType, BaseDataRole.OpGroupType, bd.Length, roles, initArray);
+            bd.Purchase = InitRoleArray<PurchaseBaseData>(bd, bd.Purchase, BaseDataRole.Purchase, bd.Length, roles, initArray);
+            bd.OpGroupVisibility = InitRoleArray<OpGroupVisibilityBaseData>(bd, bd.OpGroupVisibility, BaseDataRole.OpGroupVisibility, bd.Length, roles, initArray);
+            bd.CostMovement = InitRoleArray<CostMovementBaseData>(bd, bd.CostMovement, BaseDataRole.CostMovement, bd.Length, roles, initArray);
+            bd.PurposeOwnerHierarchy = InitRoleArray<PurposeOwnerHierarchyBaseData>(bd, bd.PurposeOwnerHierarchy, BaseDataRole.PurposeOwnerHierarchy, bd.Length, roles, initArray);
+            bd.ProductPrice = InitRoleArray<ProductOrganizationPriceBaseData>(bd, bd.ProductPrice, BaseDataRole.ProductPrice, bd.Length, roles, initArray);
+            bd.PriceUnitOfMeasure = InitRoleArray<UnitOfMeasureBaseData>(bd, bd.PriceUnitOfMeasure, BaseDataRole.PriceUnitOfMeasure, bd.Length, roles, initArray);
+            bd.QuantityUnitOfMeasure = InitRoleArray<UnitOfMeasureBaseData>(bd, bd.QuantityUnitOfMeasure, BaseDataRole.QuantityUnitOfMeasure, bd.Length, roles, initArray);
 
             return bd;
         }
@@ -71,7 +71,7 @@ namespace Ixdenix.ObvoLia.BusinessLayer
         /// records that role in bd.Types. Otherwise it returns initialData unchanged. A role that
         /// is already present is reallocated, which discards its existing contents.
         /// </summary>
-        private static T[] InitBbPr<T>(BaseData bd, T[] initialData, BaseDataRole currentToInit, int length, BaseDataRole allEntities, bool initArray) where T : new()
+        private static T[] InitRoleArray<T>(BaseData bd, T[] initialData, BaseDataRole currentToInit, int length, BaseDataRole allEntities, bool initArray) where T : new()
         {
             if ((allEntities & currentToInit) == currentToInit)
             {
@@ -92,12 +92,12 @@ namespace Ixdenix.ObvoLia.BusinessLayer
         }
 
         /// <summary>
-        /// Adds roles to an existing bundle in place. Any role in en, including one already
+        /// Adds roles to an existing bundle in place. Any role in roles, including one already
         /// present, gets a new array of constructed default elements.
         /// </summary>
-        public static BaseData AddRoles(BaseData ibd, BaseDataRole en)
+        public static BaseData AddRoles(BaseData ibd, BaseDataRole roles)
         {
-            return Create(ibd, en, true);
+            return Create(ibd, roles, true);
         }
 
         /// <summary>
@@ -109,33 +109,33 @@ namespace Ixdenix.ObvoLia.BusinessLayer
         {
             // The arrays are left empty here because every role array is replaced just below by a
             // one-element slice.
-            BaseData bb = Create((BaseDataRole)ibd.Types, 1, false);//set false not to init bbrs array
-            bb.OpGroup = InitPr<OpGroupBaseData>(ibd.OpGroup, index);
-            bb.Owner = InitPr<Owner>(ibd.Owner, index);
-            bb.OwnerHierarchy = InitPr<OwnerHierarchyBaseData>(ibd.OwnerHierarchy, index);
-            bb.Product = InitPr<ProductBaseData>(ibd.Product, index);
-            bb.Purpose = InitPr<PurposeBaseData>(ibd.Purpose, index);
-            bb.PurposeHierarchy = InitPr<PurposeHierarchyBaseData>(ibd.PurposeHierarchy, index);
-            bb.Cost = InitPr<CostBaseData>(ibd.Cost, index);
-            bb.OpGroupHierarchy = InitPr<OpGroupHierarchyBaseData>(ibd.OpGroupHierarchy, index);
-            bb.OpGroupType = InitPr<OpGroupTypeBaseData>(ibd.OpGroupType, index);
-            bb.Purchase = InitPr<PurchaseBaseData>(ibd.Purchase, index);
-            bb.PurposeIdOverride = InitPr<PurposeIdOverrideBaseData>(ibd.PurposeIdOverride, index);
-            bb.OpGroupVisibility = InitPr<OpGroupVisibilityBaseData>(ibd.OpGroupVisibility, index);
-            bb.CostMovement = InitPr<CostMovementBaseData>(ibd.CostMovement, index);
-            bb.PurposeOwnerHierarchy = InitPr<PurposeOwnerHierarchyBaseData>(ibd.PurposeOwnerHierarchy, index);
-            bb.ProductPrice = InitPr<ProductOrganizationPriceBaseData>(ibd.ProductPrice, index);
-            bb.PriceUnitOfMeasure = InitPr<UnitOfMeasureBaseData>(ibd.PriceUnitOfMeasure, index);
-            bb.QuantityUnitOfMeasure = InitPr<UnitOfMeasureBaseData>(ibd.QuantityUnitOfMeasure, index);
+            BaseData result = Create((BaseDataRole)ibd.Types, 1, false);//set false not to init the role arrays
+            result.OpGroup = TakeAt<OpGroupBaseData>(ibd.OpGroup, index);
+            result.Owner = TakeAt<Owner>(ibd.Owner, index);
+            result.OwnerHierarchy = TakeAt<OwnerHierarchyBaseData>(ibd.OwnerHierarchy, index);
+            result.Product = TakeAt<ProductBaseData>(ibd.Product, index);
+            result.Purpose = TakeAt<PurposeBaseData>(ibd.Purpose, index);
+            result.PurposeHierarchy = TakeAt<PurposeHierarchyBaseData>(ibd.PurposeHierarchy, index);
+            result.Cost = TakeAt<CostBaseData>(ibd.Cost, index);
+            result.OpGroupHierarchy = TakeAt<OpGroupHierarchyBaseData>(ibd.OpGroupHierarchy, index);
+            result.OpGroupType = TakeAt<OpGroupTypeBaseData>(ibd.OpGroupType, index);
+            result.Purchase = TakeAt<PurchaseBaseData>(ibd.Purchase, index);
+            result.PurposeIdOverride = TakeAt<PurposeIdOverrideBaseData>(ibd.PurposeIdOverride, index);
+            result.OpGroupVisibility = TakeAt<OpGroupVisibilityBaseData>(ibd.OpGroupVisibility, index);
+            result.CostMovement = TakeAt<CostMovementBaseData>(ibd.CostMovement, index);
+            result.PurposeOwnerHierarchy = TakeAt<PurposeOwnerHierarchyBaseData>(ibd.PurposeOwnerHierarchy, index);
+            result.ProductPrice = TakeAt<ProductOrganizationPriceBaseData>(ibd.ProductPrice, index);
+            result.PriceUnitOfMeasure = TakeAt<UnitOfMeasureBaseData>(ibd.PriceUnitOfMeasure, index);
+            result.QuantityUnitOfMeasure = TakeAt<UnitOfMeasureBaseData>(ibd.QuantityUnitOfMeasure, index);
 
-            return bb;
+            return result;
         }
 
         /// <summary>
         /// A null role array stays null, so a role absent from the source stays absent in the
         /// result.
         /// </summary>
-        private static T[] InitPr<T>(T[] from, int index)
+        private static T[] TakeAt<T>(T[] from, int index)
         {
             if (from != null)
                 return new T[] { from[index] };
@@ -166,7 +166,7 @@ namespace Ixdenix.ObvoLia.BusinessLayer
         {
             BaseDataRole to = (BaseDataRole)original;
             to |= type;
-            return (int)(long)to;
+            return (int)to;
         }
     }
 }
