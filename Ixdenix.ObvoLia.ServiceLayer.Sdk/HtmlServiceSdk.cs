@@ -29,16 +29,16 @@ namespace Ixdenix.ObvoLia.ServiceLayer.Sdk
             {
                 // Unlike Post, this body is the bare contract from InMemorySerializer, not wrapped
                 // in Request<T>, and is sent without an Accept header or a JSON content type.
-                var s = InMemorySerializer.ToJson(new WelcomeEmailContract());
+                var dataJson = InMemorySerializer.ToJson(new WelcomeEmailContract());
 
-                var r = httpClient.PostAsync(url, new StringContent(s)).Result;
+                var response = httpClient.PostAsync(url, new StringContent(dataJson)).Result;
 
                 // A non-success status throws HttpRequestException here, before the body is read,
                 // so callers never receive an error page as HTML.
-                r.EnsureSuccessStatusCode();
+                response.EnsureSuccessStatusCode();
 
                 // The response body is returned as-is; the HTML is not parsed or checked here.
-                return r.Content.ReadAsStringAsync().Result;
+                return response.Content.ReadAsStringAsync().Result;
             }
         }
 
@@ -48,13 +48,13 @@ namespace Ixdenix.ObvoLia.ServiceLayer.Sdk
 
             using (var httpClient = new HttpClient())
             {
-                var s = InMemorySerializer.ToJson(new WelcomeEmailContract());
+                var dataJson = InMemorySerializer.ToJson(new WelcomeEmailContract());
 
-                var r = httpClient.PostAsync(url, new StringContent(s)).Result;
+                var response = httpClient.PostAsync(url, new StringContent(dataJson)).Result;
 
-                r.EnsureSuccessStatusCode();
+                response.EnsureSuccessStatusCode();
 
-                return r.Content.ReadAsStringAsync().Result;
+                return response.Content.ReadAsStringAsync().Result;
             }
         }
 
@@ -65,44 +65,32 @@ namespace Ixdenix.ObvoLia.ServiceLayer.Sdk
                 TempPassword = tempPassword
             };
 
-            var result = this.Post("Email/BuyerHiddenWelcome", BuyerHiddenWelcomeContract);
-
-            return result;
+            return this.Post("Email/BuyerHiddenWelcome", BuyerHiddenWelcomeContract);
         }
 
         public string NewOrderHtml(NewOrderContract orderMailInfo)
         {
-            string result = this.Post("Email/NewOrderHtml", orderMailInfo);
-
-            return result;
+            return this.Post("Email/NewOrderHtml", orderMailInfo);
         }
 
         public string OrderConfirmationHtml(OrderConfirmationContract orderConfirmation)
         {
-            string result = this.Post("Email/OrderConfirmationHtml", orderConfirmation);
-
-            return result;
+            return this.Post("Email/OrderConfirmationHtml", orderConfirmation);
         }
 
         public string OrderRejectHtml(OrderRejectContract orderReject)
         {
-            string result = this.Post("Email/OrderRejectHtml", orderReject);
-
-            return result;
+            return this.Post("Email/OrderRejectHtml", orderReject);
         }
 
         public string NewProvisionHtml(NewProvisionContract model)
         {
-            string result = this.Post("Email/NewProvision", model);
-
-            return result;
+            return this.Post("Email/NewProvision", model);
         }
 
         public string OrderDoneHtml(OrderDoneContract orderDone)
         {
-            string result = this.Post("Email/OrderDoneHtml", orderDone);
-
-            return result;
+            return this.Post("Email/OrderDoneHtml", orderDone);
         }
 
         public string Newsletter1(string email)
@@ -112,9 +100,7 @@ namespace Ixdenix.ObvoLia.ServiceLayer.Sdk
                 Email = email
             };
 
-            var result = this.Post("Email/Newsletter1", Newsletter1Contract);
-
-            return result;
+            return this.Post("Email/Newsletter1", Newsletter1Contract);
         }
 
         /// <summary>
@@ -138,11 +124,11 @@ namespace Ixdenix.ObvoLia.ServiceLayer.Sdk
                 // the body read as JSON.
                 content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-                var r = httpClient.PostAsync(url, content).Result;
+                var response = httpClient.PostAsync(url, content).Result;
 
-                r.EnsureSuccessStatusCode();
+                response.EnsureSuccessStatusCode();
 
-                return r.Content.ReadAsStringAsync().Result;
+                return response.Content.ReadAsStringAsync().Result;
             }
         }
         #endregion IHtmlServiceSdk
