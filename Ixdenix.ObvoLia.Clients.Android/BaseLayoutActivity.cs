@@ -250,12 +250,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// </summary>
         private PositionLatLng RoundPosition(decimal? lat, decimal? lng)
         {
-            var model = new PositionLatLng()
+            return new PositionLatLng()
             {
                 Lat = (lat == null)?((decimal?)null):Math.Round((decimal)lat, 3),
                 Lng = (lng == null) ? ((decimal?)null) : Math.Round((decimal)lng, 3)
             };
-            return model;
         }
         #endregion
 

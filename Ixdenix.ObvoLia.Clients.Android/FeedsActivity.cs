@@ -138,8 +138,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
           // the adapter the fetch was started for, which no longer shows if the list was reloaded
           // meanwhile. This covers both the first page and later pages.
           this.productOrganizationRepository.OnItemsReady += (object sender, ItemsReadyEventArgs e) => {
-            var poidsQuery = e.Items.Select(poid => poid as OfferViewModel);
-            var itemsQueryList = poidsQuery.ToList();
+            var itemsQueryList = e.Items.Select(poid => poid as OfferViewModel).ToList();
             var adapter = fetchAdapter;
             // Adapter changes must happen on the UI thread, while this handler can be raised from
             // the worker thread that ran the fetch.

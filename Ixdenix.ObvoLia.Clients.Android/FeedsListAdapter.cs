@@ -26,21 +26,21 @@ namespace Ixdenix.ObvoLia.Clients.Android
 		IDistanceFormatter distanceFormatter;
 		IOrganizationRepository organizationRepository;
 		IProvisionRepository provisionRepository;
-		public FeedsListAdapter(Activity context, IList<OfferViewModel> tasks)
+		public FeedsListAdapter(Activity context, IList<OfferViewModel> products)
 			: this(new GlobalInfo(), new CacheProvider(TimeSpan.FromMinutes(5)), new ImageLoader(), new ProductOrganizationRepository(), 
-				new OrganizationRepository(), new ProvisionRepository(),  new Logger(), new DistanceFormatter(),context, tasks) 
+				new OrganizationRepository(), new ProvisionRepository(),  new Logger(), new DistanceFormatter(),context, products) 
 		{
 
 		}
 		private IList<OfferViewModel> products = new List<OfferViewModel>();
 		public FeedsListAdapter(IGlobalInfo globalInfo, ICacheProvider cacheProvider, IImageLoader imageLoader, IProductOrganizationRepository productOrganizationRepository,
-			IOrganizationRepository organizationRepository, IProvisionRepository provisionRepository, ILogger logger, IDistanceFormatter distanceFormatter, Activity context, IList<OfferViewModel> tasks)
+			IOrganizationRepository organizationRepository, IProvisionRepository provisionRepository, ILogger logger, IDistanceFormatter distanceFormatter, Activity context, IList<OfferViewModel> products)
 		{
 			this.provisionRepository = provisionRepository;
 			this.distanceFormatter = distanceFormatter;
 			this.logger = logger;
 			this.context = context;
-			this.products = tasks;
+			this.products = products;
 			this.globalInfo = globalInfo;
 			this.cacheProvider = cacheProvider;
 			this.imageLoader = imageLoader;
@@ -105,7 +105,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 		public View GetOrganizationView(int position, View convertView, ViewGroup parent)
 		{
 			var imageUtils = new ImageUtils();
-			var itemp = this.products[position];
+			var offer = this.products[position];
 			var view = (convertView ?? this.context.LayoutInflater.Inflate(Resource.Layout.organization_feed, parent, false)) as LinearLayout;
 			try
 			{
@@ -114,7 +114,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 					throw new Exception("View is null. Check if is liner layout");
 				}
 
-				if (itemp == null)
+				if (offer == null)
 				{
 					return view;
 				}
@@ -129,7 +129,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 				// A recycled row whose tag points at another id is first reset to blanks and the
 				// noimage picture, so the old row's data does not show while the new data loads. A
 				// row that already holds the same id keeps its content until the refresh arrives.
-				if (view.Tag == null || ((ListItemTag) view.Tag).MailObjectId != itemp.ProductOrganizationId)
+				if (view.Tag == null || ((ListItemTag) view.Tag).MailObjectId != offer.ProductOrganizationId)
 				{
 					provisionTxt.SetText("", TextView.BufferType.Normal);
 					txtName.SetText("", TextView.BufferType.Normal);
@@ -142,33 +142,33 @@ namespace Ixdenix.ObvoLia.Clients.Android
 				}
 
 
-				city.SetText(itemp.City, TextView.BufferType.Normal);
-				var x = new DistanceCalcs();
+				city.SetText(offer.City, TextView.BufferType.Normal);
+				var distanceCalcs = new DistanceCalcs();
 
 				distance.SetText($"...", TextView.BufferType.Normal);
 				// The repository and image calls may go to the network, so they run off the UI
 				// thread. Nothing cancels this job when the row is recycled; the row keeps the item
 				// it is bound to in txtName's tag, and a job for another item leaves the row alone.
-				txtName.Tag = itemp;
+				txtName.Tag = offer;
 				ThreadPool.QueueUserWorkItem(o =>
 				{
 					try
 					{
 
-						OrganizationViewModel item = organizationRepository.GetOrganization(itemp.ProductOrganizationId);
-						var provisionItem = provisionRepository.GetProvisionById(itemp.ProvisionId);
-						Bitmap ib2 = null;
-						Bitmap ciclebm = null;
+						OrganizationViewModel item = organizationRepository.GetOrganization(offer.ProductOrganizationId);
+						var provisionItem = provisionRepository.GetProvisionById(offer.ProvisionId);
+						Bitmap logoBitmap = null;
+						Bitmap clippedLogo = null;
 
 						if (item.Organization.OrganizationPresentationEntity.LogoImgId != null)
 						{
-							ib2 =
+							logoBitmap =
 								imageLoader.GetImage(item.Organization.OrganizationPresentationEntity.LogoImgId,
 									item.Organization.OrganizationPresentationEntity.LogoImgXOffset,
 									item.Organization.OrganizationPresentationEntity.LogoImgYOffset);
-							if (ib2 != null)
+							if (logoBitmap != null)
 							{
-								ciclebm = imageUtils.GetClip(ib2);
+								clippedLogo = imageUtils.GetClip(logoBitmap);
 							}
 						}
 
@@ -179,7 +179,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 						{
 							try
 							{
-								if (txtName.Tag != itemp)
+								if (txtName.Tag != offer)
 								{
 									return;
 								}
@@ -222,7 +222,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 								if (item.Organization.OrganizationEntity.Lat != null && item.Organization.OrganizationEntity.Lng != null &&
 								    Global.Lat != null && Global.Lng != null)
 								{
-									var metres = x.DistanceInMetres(Convert.ToDouble(item.Organization.OrganizationEntity.Lat.Value),
+									var metres = distanceCalcs.DistanceInMetres(Convert.ToDouble(item.Organization.OrganizationEntity.Lat.Value),
 										Convert.ToDouble(item.Organization.OrganizationEntity.Lng.Value), Convert.ToDouble(Global.Lat), Convert.ToDouble(Global.Lng));
 									distance.SetText(string.Format("{0} da te",
 										this.distanceFormatter.Format(Convert.ToDecimal(metres))), TextView.BufferType.Normal);
@@ -233,9 +233,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
 								}
 
 							
-								if (ciclebm != null)
+								if (clippedLogo != null)
 								{
-									image.SetImageBitmap(ciclebm);
+									image.SetImageBitmap(clippedLogo);
 								}
 							}
 							catch (Exception ex)
@@ -244,13 +244,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
 							}
 							finally
 							{
-								if (ib2 != null)
+								if (logoBitmap != null)
 								{
-									ib2.Dispose();
+									logoBitmap.Dispose();
 								}
-								if (ciclebm != null)
+								if (clippedLogo != null)
 								{
-									ciclebm.Dispose();
+									clippedLogo.Dispose();
 								}
 							}
 						});
@@ -280,7 +280,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 		public View GetProductView(int position, View convertView, ViewGroup parent)
 		{
 			var imageUtils = new ImageUtils();
-			var itemp = this.products[position];
+			var offer = this.products[position];
 			var view = (convertView ?? this.context.LayoutInflater.Inflate(Resource.Layout.feed, parent, false)) as LinearLayout;
 			try
 			{
@@ -289,7 +289,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 					throw new Exception("View is null. Check if is liner layout");
 				}
 
-				if (itemp == null)
+				if (offer == null)
 				{
 					return view;
 				}
@@ -307,7 +307,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 				// The id compared here is ProductOrganizationId, while the tag set later holds
 				// ProductOrganizationId from the fetched item, so a row that is reused for the
 				// same product keeps its content.
-				if (view.Tag == null || ((ListItemTag) view.Tag).MailObjectId != itemp.ProductOrganizationId)
+				if (view.Tag == null || ((ListItemTag) view.Tag).MailObjectId != offer.ProductOrganizationId)
 				{
 					provisionTxt.SetText("", TextView.BufferType.Normal);
 					txtName.SetText("", TextView.BufferType.Normal);
@@ -325,40 +325,40 @@ namespace Ixdenix.ObvoLia.Clients.Android
 				}
 
 
-				city.SetText(itemp.City, TextView.BufferType.Normal);
-				var x = new DistanceCalcs();
+				city.SetText(offer.City, TextView.BufferType.Normal);
+				var distanceCalcs = new DistanceCalcs();
 
 				distance.SetText($"...", TextView.BufferType.Normal);
-				txtName.Tag = itemp;
+				txtName.Tag = offer;
 				ThreadPool.QueueUserWorkItem(o =>
 				{
 					try
 					{
-						OfferViewModel item = productOrganizationRepository.GetProduct(itemp.ProductOrganizationId);
-						var provisionItem = provisionRepository.GetProvisionById(itemp.ProvisionId);
-						Bitmap ib1 = null;
-						Bitmap ib2 = null;
-						Bitmap ciclebm = null;
+						OfferViewModel item = productOrganizationRepository.GetProduct(offer.ProductOrganizationId);
+						var provisionItem = provisionRepository.GetProvisionById(offer.ProvisionId);
+						Bitmap photoBitmap = null;
+						Bitmap logoBitmap = null;
+						Bitmap clippedLogo = null;
 						// Only the first photo is loaded; if the product has no photos, the
 						// noimage placeholder stays.
 						if (item.Item.Photos != null && item.Item.Photos.Count > 0)
 						{
-							ib1 = imageLoader.GetImage(item.Item.Photos[0].FileId, item.Item.Photos[0].FileXOffset, item.Item.Photos[0].FileYOffset);
+							photoBitmap = imageLoader.GetImage(item.Item.Photos[0].FileId, item.Item.Photos[0].FileXOffset, item.Item.Photos[0].FileYOffset);
 						}
 
 						if (item.Organization.OrganizationPresentationEntity.LogoImgId != null)
 						{
-							ib2 = imageLoader.GetImage(item.Organization.OrganizationPresentationEntity.LogoImgId, item.Organization.OrganizationPresentationEntity.LogoImgXOffset, item.Organization.OrganizationPresentationEntity.LogoImgYOffset);
-							if (ib2 != null)
+							logoBitmap = imageLoader.GetImage(item.Organization.OrganizationPresentationEntity.LogoImgId, item.Organization.OrganizationPresentationEntity.LogoImgXOffset, item.Organization.OrganizationPresentationEntity.LogoImgYOffset);
+							if (logoBitmap != null)
 							{
-								 ciclebm = imageUtils.GetClip(ib2);
+								 clippedLogo = imageUtils.GetClip(logoBitmap);
 							}
 						}
 						context.RunOnUiThread(() =>
 						{
 							try
 							{
-								if (txtName.Tag != itemp)
+								if (txtName.Tag != offer)
 								{
 									return;
 								}
@@ -416,7 +416,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 								if (item.Organization.OrganizationEntity.Lat != null && item.Organization.OrganizationEntity.Lng != null &&
 								    Global.Lat != null && Global.Lng != null)
 								{
-									var metres = x.DistanceInMetres(Convert.ToDouble(item.Organization.OrganizationEntity.Lat.Value),
+									var metres = distanceCalcs.DistanceInMetres(Convert.ToDouble(item.Organization.OrganizationEntity.Lat.Value),
 										Convert.ToDouble(item.Organization.OrganizationEntity.Lng.Value), Convert.ToDouble(Global.Lat), Convert.ToDouble(Global.Lng));
 									distance.SetText(string.Format("{0} da te",
 										this.distanceFormatter.Format(Convert.ToDecimal(metres))), TextView.BufferType.Normal);
@@ -427,13 +427,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
 								}
 								// The product photo is set as loaded; only the logo is clipped by
 								// GetClip.
-								if (ib1 != null)
+								if (photoBitmap != null)
 								{
-									image.SetImageBitmap(ib1);
+									image.SetImageBitmap(photoBitmap);
 								}
-								if (ciclebm != null)
+								if (clippedLogo != null)
 								{
-									organizationImage.SetImageBitmap(ciclebm);
+									organizationImage.SetImageBitmap(clippedLogo);
 								}
 							}
 							catch (Exception ex)
@@ -442,17 +442,17 @@ namespace Ixdenix.ObvoLia.Clients.Android
 							}
 							finally
 							{
-								if (ib1 != null)
+								if (photoBitmap != null)
 								{
-									ib1.Dispose();
+									photoBitmap.Dispose();
 								}
-								if (ib2 != null)
+								if (logoBitmap != null)
 								{
-									ib2.Dispose();
+									logoBitmap.Dispose();
 								}
-								if (ciclebm != null)
+								if (clippedLogo != null)
 								{
-									ciclebm.Dispose();
+									clippedLogo.Dispose();
 								}
 							}
 						});

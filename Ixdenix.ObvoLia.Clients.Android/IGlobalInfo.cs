@@ -17,7 +17,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
     string GetAppToken();
     void SetAppToken(string appToken);
 
-    void SetDeviceId(string registrationId);
+    void SetDeviceId(string deviceId);
     string GetDeviceId();
     void DeleteDeviceId();
 

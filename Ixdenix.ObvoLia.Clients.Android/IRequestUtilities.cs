@@ -5,7 +5,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
   /// </summary>
   public interface IRequestUtilities
   {
-    string GetQueryParameter(string searchApiParameters, string apiParamName);
+    string GetQueryParameter(string url, string parameterName);
     string GetQueryParameterValue(string queryString, string parameterName);
   }
 }

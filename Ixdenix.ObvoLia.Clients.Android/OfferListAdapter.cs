@@ -29,7 +29,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// Convenience constructor that builds default collaborators, with a five-minute cache
         /// lifetime. The list passed in is kept by reference, not copied.
         /// </summary>
-        public OffersListAdapter(Activity context, IList<OfferViewModel> tasks)
+        public OffersListAdapter(Activity context, IList<OfferViewModel> products)
             :this
             (   
                 new GlobalInfo(),
@@ -39,7 +39,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 new OrganizationRepository(),
                 new Logger(),
                 new DistanceFormatter(),
-                context, tasks
+                context, products
             )
         {
             
@@ -50,7 +50,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
         ICacheProvider cacheProvider;
         IGlobalInfo globalInfo;
         IImageLoader imageLoader;
-        readonly IProductOrganizationRepository searchProvider;
+        readonly IProductOrganizationRepository productOrganizationRepository;
         readonly ILogger logger;
         IDistanceFormatter distanceFormatter;
         IOrganizationRepository organizationRepository;
@@ -58,7 +58,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
         IList<OfferViewModel> products = new List<OfferViewModel>();
 
         /// <summary>
-        /// The list passed as tasks becomes the backing list itself, so later changes to it show in
+        /// The list passed as products becomes the backing list itself, so later changes to it show in
         /// Count and the indexer without calling this setter.
         /// </summary>
         public OffersListAdapter(
@@ -66,23 +66,23 @@ namespace Ixdenix.ObvoLia.Clients.Android
             IGlobalInfo globalInfo,
             ICacheProvider cacheProvider,
             IImageLoader imageLoader,
-            IProductOrganizationRepository searchProvider, 
+            IProductOrganizationRepository productOrganizationRepository, 
             IOrganizationRepository organizationRepository, 
             ILogger logger, 
             IDistanceFormatter distanceFormatter,
 
             Activity context, 
-            IList<OfferViewModel> tasks)
+            IList<OfferViewModel> products)
         {
             this.organizationRepository = organizationRepository;
             this.distanceFormatter = distanceFormatter;
             this.logger = logger;
             this.context = context;
-            this.products = tasks;
+            this.products = products;
             this.globalInfo = globalInfo;
             this.cacheProvider = cacheProvider;
             this.imageLoader = imageLoader;
-            this.searchProvider = searchProvider;
+            this.productOrganizationRepository = productOrganizationRepository;
         }
 
         /// <summary>
@@ -178,7 +178,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     parent,
                     false)) as LinearLayout);
 
-            var itemp = products[position];
+            var offer = products[position];
             var imageUtils = new ImageUtils();
 
             try
@@ -187,7 +187,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 if (view == null)
                     throw new Exception("View is null. Check if is liner layout");
 
-                if (itemp == null)
+                if (offer == null)
                     return view;
 
                 var txtName = view.FindViewById<TextView>(Resource.Id.txt);
@@ -200,7 +200,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 // can compare against the previous offer's id. The tag stores the organization id,
                 // but it is compared with ProductOrganizationId.
                 if (view.Tag == null ||
-                    ((ListItemTag)(view.Tag)).MailObjectId != itemp.ProductOrganizationId)
+                    ((ListItemTag)(view.Tag)).MailObjectId != offer.ProductOrganizationId)
                 {
                     txtName.SetText("", TextView.BufferType.Normal);
                     city.SetText("", TextView.BufferType.Normal);
@@ -209,11 +209,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     txtDescription.SetText("", TextView.BufferType.Normal);
                 }
 
-                city.SetText(itemp.City, TextView.BufferType.Normal);
+                city.SetText(offer.City, TextView.BufferType.Normal);
                 
                 // Created here on the caller's thread but used later inside the UI-thread
                 // callback.
-                var x = new DistanceCalcs();
+                var distanceCalcs = new DistanceCalcs();
 
                 distance.SetText(String.Format("..."), TextView.BufferType.Normal);
 
@@ -221,28 +221,28 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 // Runs the repository and image calls off the UI thread. Nothing cancels this work
                 // if the row is recycled first; the row keeps the item it is bound to in txtName's
                 // tag, and a late result for another item leaves the row alone.
-                txtName.Tag = itemp;
+                txtName.Tag = offer;
                 System.Threading.ThreadPool.QueueUserWorkItem(o =>
                 {
                     try
                     {
-                        var org = organizationRepository.GetOrganization(itemp.ProductOrganizationId);
+                        var org = organizationRepository.GetOrganization(offer.ProductOrganizationId);
 
-                        Bitmap ib2 = null;
-                        Bitmap ciclebm = null;
+                        Bitmap logoBitmap = null;
+                        Bitmap clippedLogo = null;
 
                         // A null Organization or presentation entity throws here. The outer catch
                         // logs the error and the row keeps its placeholders.
                         if (org.Organization.OrganizationPresentationEntity.LogoImgId.HasValue)
                         {
-                            ib2 = imageLoader.GetImage(
+                            logoBitmap = imageLoader.GetImage(
                                    org.Organization.OrganizationPresentationEntity.LogoImgId,
                                    org.Organization.OrganizationPresentationEntity.LogoImgXOffset,
                                    org.Organization.OrganizationPresentationEntity.LogoImgYOffset
                                    );
-                            if (ib2 != null)
+                            if (logoBitmap != null)
                             {
-                                ciclebm = imageUtils.GetClip(ib2);
+                                clippedLogo = imageUtils.GetClip(logoBitmap);
                             }
 
                         }
@@ -253,7 +253,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         {
                             try
                             {
-                                if (txtName.Tag != itemp)
+                                if (txtName.Tag != offer)
                                     return;
                                 // A null tag means the view was never bound, so the click handler
                                 // is attached once per inflated view. Handlers read the id from
@@ -273,15 +273,15 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                         }
                                     };
                                 }
-                                var tagid = new ListItemTag()
+                                var itemTag = new ListItemTag()
                                 {
                                     MailObjectId = org.OrganizationId
                                 };
                                 // Sets the same tag object on the row and on the image. The row
                                 // tag drives the recycling check and the image tag drives the
                                 // click handler.
-                                view.Tag = tagid;
-                                image.Tag = tagid;
+                                view.Tag = itemTag;
+                                image.Tag = itemTag;
                                 txtName.SetText(org.Organization.OrganizationEntity.Name, TextView.BufferType.Normal);
 
                                 city.SetText(String.Format("a {0}", org.Organization.OrganizationEntity.City), TextView.BufferType.Normal);
@@ -295,7 +295,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                     Global.Lat.HasValue &&
                                     Global.Lng.HasValue)
                                 {
-                                    var dis = x.DistanceInMetres(
+                                    var dis = distanceCalcs.DistanceInMetres(
                                         Convert.ToDouble(org.Organization.OrganizationEntity.Lat.Value),
                                         Convert.ToDouble(org.Organization.OrganizationEntity.Lng.Value),
                                         Convert.ToDouble(Global.Lat),
@@ -312,8 +312,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                                 // An offer with no logo keeps the noimage placeholder set during
                                 // the reset.
-                                if (ciclebm != null)
-                                    image.SetImageBitmap(ciclebm);
+                                if (clippedLogo != null)
+                                    image.SetImageBitmap(clippedLogo);
                             }
                             catch (Exception e)
                             {
@@ -324,10 +324,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                 // Both bitmaps are disposed once the callback ends, including
                                 // right after SetImageBitmap has handed the clipped one to the
                                 // ImageView.
-                                if (ib2 != null)
-                                    ib2.Dispose();
-                                if (ciclebm != null)
-                                    ciclebm.Dispose();
+                                if (logoBitmap != null)
+                                    logoBitmap.Dispose();
+                                if (clippedLogo != null)
+                                    clippedLogo.Dispose();
                             }
                         });
                     }
@@ -371,9 +371,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 if (view == null)
                     throw new Exception("View is null. Check if is liner layout");
 
-                var itemp = products[position];
+                var offer = products[position];
 
-                if (itemp == null)
+                if (offer == null)
                     return view;
 
                 var txtName = view.FindViewById<TextView>(Resource.Id.txt);
@@ -392,7 +392,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 var distance = view.FindViewById<TextView>(Resource.Id.distance);
 
                 if (view.Tag == null ||
-                    ((ListItemTag)(view.Tag)).MailObjectId != itemp.ProductOrganizationId)
+                    ((ListItemTag)(view.Tag)).MailObjectId != offer.ProductOrganizationId)
                 {
                     txtName.SetText("", TextView.BufferType.Normal);
                     city.SetText("", TextView.BufferType.Normal);
@@ -408,44 +408,44 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 }
 
                 
-                var x = new DistanceCalcs();
+                var distanceCalcs = new DistanceCalcs();
 
-                city.SetText(itemp.City, TextView.BufferType.Normal);
+                city.SetText(offer.City, TextView.BufferType.Normal);
 
                 distance.SetText(String.Format("..."), TextView.BufferType.Normal);
 
-                txtName.Tag = itemp;
+                txtName.Tag = offer;
                 System.Threading.ThreadPool.QueueUserWorkItem(o =>
                 {
                     try
                     {
-                        var product = searchProvider.GetProduct(itemp.ProductOrganizationId);
+                        var product = productOrganizationRepository.GetProduct(offer.ProductOrganizationId);
 
-                        Bitmap ib1 = null;
+                        Bitmap photoBitmap = null;
 
                         // Only the first photo is used. With no photos, the noimage placeholder
                         // stays.
                         if (null != product.Item.Photos && product.Item.Photos.Count > 0)
                         {
-                            ib1 = imageLoader.GetImage(
+                            photoBitmap = imageLoader.GetImage(
                            product.Item.Photos[0].FileId,
                            product.Item.Photos[0].FileXOffset,
                            product.Item.Photos[0].FileYOffset);
                         }
 
-                        Bitmap ib2 = null;
-                        Bitmap ciclebm = null;
+                        Bitmap logoBitmap = null;
+                        Bitmap clippedLogo = null;
 
                         if (product.Organization.OrganizationPresentationEntity.LogoImgId.HasValue)
                         {
-                            ib2 = imageLoader.GetImage(
+                            logoBitmap = imageLoader.GetImage(
                                    product.Organization.OrganizationPresentationEntity.LogoImgId,
                                    product.Organization.OrganizationPresentationEntity.LogoImgXOffset,
                                    product.Organization.OrganizationPresentationEntity.LogoImgYOffset
                                    );
-                            if (ib2 != null)
+                            if (logoBitmap != null)
                             {
-                                ciclebm = imageUtils.GetClip(ib2);
+                                clippedLogo = imageUtils.GetClip(logoBitmap);
                             }
 
                         }
@@ -454,7 +454,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         {
                             try
                             {
-                                if (txtName.Tag != itemp)
+                                if (txtName.Tag != offer)
                                     return;
                                 if (view.Tag == null)
                                 {
@@ -485,14 +485,14 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                     };
                                 }
 
-                                var tagid = new ListItemTag()
+                                var itemTag = new ListItemTag()
                                     {                                        
                                         MailObjectId = product.ProductOrganizationId,
                                         SecondaryObject1Id = product.Organization.OrganizationEntity.Id
                                     };
-                                view.Tag = tagid;
-                                image.Tag = tagid;
-                                organizationImage.Tag = tagid;
+                                view.Tag = itemTag;
+                                image.Tag = itemTag;
+                                organizationImage.Tag = itemTag;
                                 txtName.SetText(product.Item.Info.Name, TextView.BufferType.Normal);
 
                                 city.SetText(String.Format("a {0} nel negozio {1}",
@@ -512,7 +512,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                     Global.Lat.HasValue &&
                                     Global.Lng.HasValue)
                                 {
-                                    var dis = x.DistanceInMetres(
+                                    var dis = distanceCalcs.DistanceInMetres(
                                         Convert.ToDouble(product.Organization.OrganizationEntity.Lat.Value),
                                         Convert.ToDouble(product.Organization.OrganizationEntity.Lng.Value),
                                         Convert.ToDouble(Global.Lat),
@@ -525,10 +525,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                 {
                                     distance.SetText(String.Format("..."), TextView.BufferType.Normal);
                                 }
-                                if (ib1 != null)
-                                    image.SetImageBitmap(ib1);
-                                if (ciclebm != null)
-                                    organizationImage.SetImageBitmap(ciclebm);
+                                if (photoBitmap != null)
+                                    image.SetImageBitmap(photoBitmap);
+                                if (clippedLogo != null)
+                                    organizationImage.SetImageBitmap(clippedLogo);
                             }
                             catch (Exception e)
                             {
@@ -538,12 +538,12 @@ namespace Ixdenix.ObvoLia.Clients.Android
                             {
                                 // Disposes the product photo and both logo bitmaps after use,
                                 // whether the update succeeded or failed.
-                                if (ib1 != null)
-                                    ib1.Dispose();
-                                if (ib2 != null)
-                                    ib2.Dispose();
-                                if (ciclebm != null)
-                                    ciclebm.Dispose();
+                                if (photoBitmap != null)
+                                    photoBitmap.Dispose();
+                                if (logoBitmap != null)
+                                    logoBitmap.Dispose();
+                                if (clippedLogo != null)
+                                    clippedLogo.Dispose();
                             }
                         });
                     }

@@ -145,10 +145,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
             // first page, searches and later pages alike.
             productOrganizationRepository.OnItemsReady += (object sender, ItemsReadyEventArgs e) =>
             {
-                var queryList = e.Items.Select(poid => poid as OfferViewModel);
                 // Materialised once so the UI update and the image pre-caching both work from the
                 // same snapshot.
-                var itemsQueryList = queryList.ToList();
+                var itemsQueryList = e.Items.Select(poid => poid as OfferViewModel).ToList();
                 var adapter = fetchAdapter;
                 // The event can be raised from a ThreadPool thread. The adapter and the list view
                 // must only be touched on the UI thread.

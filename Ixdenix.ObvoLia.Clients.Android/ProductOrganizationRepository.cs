@@ -246,7 +246,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 var result = new List<OfferViewModel>();
                 try
                 {
-                    var productGetByPositionResponse =
+                    var suggestedProductsResponse =
                         ownerService.ProvisionSuggestedProductGetByProvision(appToken, userToken,
                                                                              new ProvisionSuggestedProductGetByProvisionRequest
                                                                              {
@@ -257,10 +257,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                     // An empty list with no events is returned when the response or its
                     // SuggestedProducts is missing.
-                    if (productGetByPositionResponse == null || productGetByPositionResponse.SuggestedProducts == null)
+                    if (suggestedProductsResponse == null || suggestedProductsResponse.SuggestedProducts == null)
                         return result;
 
-                    foreach (var item in productGetByPositionResponse.SuggestedProducts)
+                    foreach (var item in suggestedProductsResponse.SuggestedProducts)
                     {
                         var offerViewModel = new OfferViewModel
                         {
@@ -287,7 +287,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         // Copies built from the response, separate from the instances in the
                         // returned list.
                         var results =
-                        productGetByPositionResponse.SuggestedProducts.Select(
+                        suggestedProductsResponse.SuggestedProducts.Select(
                             p =>
                             new OfferViewModel
                             {
@@ -368,7 +368,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 var result = new List<OfferViewModel>();
                 try
                 {
-                    var productGetByPositionResponse =
+                    var suggestedProductsResponse =
                         ownerService.ProvisionSuggestedProductGetByOwner(appToken, userToken,
                                                                          new ProvisionSuggestedProductGetByOwnerRequest
                                                                          {
@@ -377,10 +377,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                                          });
 
                     // Missing response or list gives an empty result without events.
-                    if (productGetByPositionResponse == null || productGetByPositionResponse.SuggestedProducts == null)
+                    if (suggestedProductsResponse == null || suggestedProductsResponse.SuggestedProducts == null)
                         return result;
 
-                    foreach (var item in productGetByPositionResponse.SuggestedProducts)
+                    foreach (var item in suggestedProductsResponse.SuggestedProducts)
                     {
                         var offerViewModel = new OfferViewModel
                         {
@@ -407,7 +407,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         // Fresh copies for OnItemsReady, not the instances added to the result
                         // list.
                         var results =
-                        productGetByPositionResponse.SuggestedProducts.Select(
+                        suggestedProductsResponse.SuggestedProducts.Select(
                             p =>
                             new OfferViewModel
                             {
