@@ -43,10 +43,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
       var provider = global::Android.Locations.LocationManager.NetworkProvider;
 
-      var x = _locationManager
-                     .IsProviderEnabled(provider);
-
-      if (x)
+      if (_locationManager.IsProviderEnabled(provider))
       {
         // Updates arrive at most every 2000 ms and only after a move of at least 1 metre.
         _locationManager.RequestLocationUpdates(
@@ -87,14 +84,14 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
       ApiClient apiClient = new ApiClient();
 
-      OwnerService alertService =
+      OwnerService ownerService =
         new OwnerService(
           new ObvoLiaStartupService(globalInfo.ConfigurationApiUrl),
           apiClient);
 
       // The position is sent with appToken and userToken; userToken stays null until the login
       // page has authenticated, so early fixes go out without it.
-      alertService.PositionCreate(appToken, userToken, new PositionCreateRequest()
+      ownerService.PositionCreate(appToken, userToken, new PositionCreateRequest()
       {
         Lat = Convert.ToDecimal(location.Latitude),
         Lng = Convert.ToDecimal(location.Longitude),
@@ -103,12 +100,12 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
       System.Console.WriteLine("Location set by " + location.Provider);
 
-      AlertService alertService2 =
+      AlertService alertService =
         new AlertService(
           new ObvoLiaStartupService(globalInfo.ConfigurationApiUrl),
           apiClient);
 
-      alertService2.AddAlert(new AddAlertRequest()
+      alertService.AddAlert(new AddAlertRequest()
       {
         Alert = new AlertData()
         {

@@ -176,10 +176,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                                 try
                                 {
-                                    var ppro = this.productOrganizationRepository.GetProvisionDetails(provisionId, start, end);
+                                    var details = this.productOrganizationRepository.GetProvisionDetails(provisionId, start, end);
                                     // Only the end-of-list flag is set here; the items reach the
                                     // adapter through OnItemsReady.
-                                    this.RunOnUiThread(() => { if (offersListView.Adapter == adapter) this.thereAreOtherItems = ppro.Count >= pageSize; });
+                                    this.RunOnUiThread(() => { if (offersListView.Adapter == adapter) this.thereAreOtherItems = details.Count >= pageSize; });
                                 }
                                 catch (OperationSecurityErrorException)
                                 {

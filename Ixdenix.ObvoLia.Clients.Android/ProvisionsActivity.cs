@@ -152,11 +152,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
             provisionsListView.ItemClick += 
             (object sender, ListView.ItemClickEventArgs e) =>
             {
-                var x = new Intent(this, typeof(ProvisionDetailsActivity));
+                var intent = new Intent(this, typeof(ProvisionDetailsActivity));
                 var provisionId = ((ProvisionListAdapter)provisionsListView.Adapter)[e.Position].ProvisionId;
-                x.PutExtra("provisionId",provisionId.ToString());
+                intent.PutExtra("provisionId",provisionId.ToString());
 
-                StartActivity(x);
+                StartActivity(intent);
             };
 
 
@@ -166,16 +166,16 @@ namespace Ixdenix.ObvoLia.Clients.Android
             (object sender, ItemReadyEventArgs e) =>
             {
                 var item = e.Item as ProvisionViewModel;
-                var offersListAdapter = fetchAdapter;
+                var provisionListAdapter = fetchAdapter;
 
                 RunOnUiThread(()=> 
                 { 
                     try
                     {
 
-                        offersListAdapter.Provisions.Add(item);
+                        provisionListAdapter.Provisions.Add(item);
 
-                        offersListAdapter.NotifyDataSetChanged();
+                        provisionListAdapter.NotifyDataSetChanged();
 
                    
                     }

@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using Android.App;
 using Android.Content;
 using Android.Util;
@@ -58,8 +57,6 @@ namespace Ixdenix.ObvoLia.Clients.Android
     {
       try
       {
-        StringBuilder notifications = new StringBuilder();
-
         if (intent != null && intent.Extras != null)
         {
           // A present but malformed "nt", "no" or "badge" value throws, and the catch below logs

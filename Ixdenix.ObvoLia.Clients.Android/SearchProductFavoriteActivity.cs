@@ -107,7 +107,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
                 this.StartActivity(intent);
             };//fine ItemClick
 
-			OffersListAdapter productListAdapter = new OffersListAdapter(this as Activity, new List<OfferViewModel>());
+			OffersListAdapter productListAdapter = new OffersListAdapter(this, new List<OfferViewModel>());
 			productListView.Adapter = productListAdapter;
 
             // Items may arrive off the UI thread: the image is pre-cached in the background and
@@ -161,13 +161,12 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 							});
 
 						} catch (ApiEmptyResult ex) {
-							var products = new List<OfferViewModel>();
 							// A failed load lets a later scroll ask for the page again.
 							this.RunOnUiThread(() => {
 								if (productListView.Adapter == adapter) {
 									this.canLoadNewSet = true;
 								}
-								AlertDialog.Builder builder = new AlertDialog.Builder((Context)this);
+								AlertDialog.Builder builder = new AlertDialog.Builder(this);
 
 								builder.SetMessage("Non va internet. Riprovare piu' tardi");
 								builder.SetPositiveButton("Ok", (d, x) => { return; });
@@ -194,7 +193,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 					
 				} catch (ApiEmptyResult ex) {
 					this.RunOnUiThread(() => {
-						AlertDialog.Builder builder = new AlertDialog.Builder((Context)this);
+						AlertDialog.Builder builder = new AlertDialog.Builder(this);
 
 						builder.SetMessage("Non va internet. Riprovare piu' tardi");
 						builder.SetPositiveButton("Ok", (d, x) => { return; });
@@ -216,24 +215,24 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 
 					progressDialog = ProgressDialog.Show(this, "Attendi...", "Cerchiamo i prodoti...", true);
 
-					OffersListAdapter productListAdapter2 = new OffersListAdapter(this as Activity, new List<OfferViewModel>());
-					productListView.Adapter = productListAdapter2;
+					OffersListAdapter searchAdapter = new OffersListAdapter(this, new List<OfferViewModel>());
+					productListView.Adapter = searchAdapter;
 					this.searchTerms = searchTerms;
 
 					ThreadPool.QueueUserWorkItem((o) => {
-						fetchAdapter = productListAdapter2;
+						fetchAdapter = searchAdapter;
 						try {
 							IList<OfferViewModel> products = this.searchProvider.GetProductsFavorite(searchTerms, 1, this.pageSize);
 
 							this.RunOnUiThread(() => {
-								if (productListView.Adapter == productListAdapter2) {
+								if (productListView.Adapter == searchAdapter) {
 									this.canLoadNewSet = (products.Count >= this.pageSize);
 								}
 							});
 
 						} catch (ApiEmptyResult ex) {
 							this.RunOnUiThread(() => {
-								AlertDialog.Builder builder = new AlertDialog.Builder((Context)this);
+								AlertDialog.Builder builder = new AlertDialog.Builder(this);
 
 								builder.SetMessage("Non va internet. Riprovare piu' tardi");
 								builder.SetPositiveButton("Ok", (d, x) => { return; });
@@ -255,7 +254,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 					if (progressDialog != null) {
 						progressDialog.Dismiss();
 					}						
-					AlertDialog.Builder builder = new AlertDialog.Builder((Context)this);
+					AlertDialog.Builder builder = new AlertDialog.Builder(this);
 
 					builder.SetMessage("Non va internet. Riprovare piu' tardi");
 					builder.SetPositiveButton("Ok", (d, x) => { return; });

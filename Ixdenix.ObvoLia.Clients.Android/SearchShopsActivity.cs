@@ -171,7 +171,6 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                                                                                             // A failed fetch shows the alert and sets
                                                                                                             // canLoadNewSet again, so a later scroll asks for
                                                                                                             // the page again.
-                                                                                                            var organizations = new List<OrganizationViewModel>();
                                                                                                             RunOnUiThread(() => { if (organizationListView.Adapter == pageAdapter) canLoadNewSet = true; });
                                                                                                             ShowFetchFailed();
                                                                                                         }
@@ -213,22 +212,22 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     _progressDialog = ProgressDialog.Show(this, "Attendi...", "Cerchiamo i negozi...", true);
 
                     //ricreo (svuoto) l'adapter cosi' da svuotare l'elenco dei negozi attuale
-                    var adapter2 = new OrganizationListAdapter(this, new List<OrganizationViewModel>());
+                    var searchAdapter = new OrganizationListAdapter(this, new List<OrganizationViewModel>());
                     // The rows of the fetch queued below go to this new adapter.
-                    organizationListView.Adapter = adapter2;
+                    organizationListView.Adapter = searchAdapter;
                     // Later pages of this list are fetched for these terms.
                     this.searchTerms = searchTerms;
 
                     ThreadPool.QueueUserWorkItem(o =>
                                                      {
-                                                         fetchAdapter = adapter2;
+                                                         fetchAdapter = searchAdapter;
                                                          try
                                                          {
                                                             // Every search starts again at the first page, and
                                                             // canLoadNewSet is set from this page alone.
                                                             var organizations = searchProvider.GetOrganizations(searchTerms, start: 1, end: this.pageSize);
 
-                                                            RunOnUiThread(() => { if (organizationListView.Adapter == adapter2) canLoadNewSet = organizations.Count >= pageSize; });
+                                                            RunOnUiThread(() => { if (organizationListView.Adapter == searchAdapter) canLoadNewSet = organizations.Count >= pageSize; });
                                                          }
                                                          catch (Exception)
                                                          {
