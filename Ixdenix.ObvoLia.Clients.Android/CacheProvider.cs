@@ -36,9 +36,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 return true;
             
             var netwInfo = connectivityManager.ActiveNetworkInfo;
-            var networkStatus = netwInfo != null && netwInfo.IsConnected;
-
-            return networkStatus;
+            return netwInfo != null && netwInfo.IsConnected;
         }
 
         public void SetManager(global::Android.Net.ConnectivityManager connectivityManager)
@@ -69,8 +67,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 // is.
                 if (local.Inserted < (DateTime.UtcNow - ttl) && isConnectionAvaible)
                 {
-                    CacheObject eva1;
-                    localCache.TryRemove(key, out eva1);
+                    CacheObject staleEntry;
+                    localCache.TryRemove(key, out staleEntry);
                 }
                 else
                 {
@@ -96,14 +94,14 @@ namespace Ixdenix.ObvoLia.Clients.Android
             localCache.AddOrUpdate(key, new CacheObject { Data = result, Inserted = DateTime.UtcNow }, (kay, exv) =>
             { return new CacheObject { Data = result, Inserted = DateTime.UtcNow }; });
 
-            bool eva;
-            pendingRequests.TryRemove(key, out eva);
+            bool removed;
+            pendingRequests.TryRemove(key, out removed);
 
             i = 0;
-            while (!eva && i++ < 50)
+            while (!removed && i++ < 50)
             {
                 System.Threading.Thread.Sleep(100);
-                pendingRequests.TryRemove(key, out eva);
+                pendingRequests.TryRemove(key, out removed);
             }
 
             return result;
@@ -129,8 +127,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
         public void Delete(string requiredPar, params object[] pars)
         {
             var key = GetKey(requiredPar, pars);
-            CacheObject eva;
-            localCache.TryRemove(key, out eva);
+            CacheObject removedEntry;
+            localCache.TryRemove(key, out removedEntry);
         }
 
         /// <summary>
@@ -141,9 +139,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
         {
             foreach (var key in localCache.Keys)
             {
-                CacheObject eva;
+                CacheObject removedEntry;
                 if (key.StartsWith(requiredPar))
-                    localCache.TryRemove(key, out eva);
+                    localCache.TryRemove(key, out removedEntry);
             }
         }
     }

@@ -111,10 +111,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// <summary>
         /// Stores its argument under "registration_id", which is a separate key from "device_id".
         /// </summary>
-        public void SetRegistrationId(string deviceId)
+        public void SetRegistrationId(string registrationId)
         {
             var editor = Application.Context.GetSharedPreferences("app", FileCreationMode.Private).Edit();
-            editor.PutString("registration_id", deviceId);
+            editor.PutString("registration_id", registrationId);
             editor.Commit();
         }
 

@@ -87,20 +87,20 @@ namespace Ixdenix.ObvoLia.Clients.Android
             // offers list. Any other load starts prefetching offer images instead.
             loginWebViewClient.OnLoaded += (sender, e) =>
             {
-                var url = (e as OnLoadedEventArgs);
-                var g = new GlobalInfo();
+                var loadedArgs = (e as OnLoadedEventArgs);
+                var info = new GlobalInfo();
                 // .Result blocks the UI thread until the APIs are available, and it can throw
                 // inside this handler.
                 var apis = startup.GetApis().Result;
-                var ru = new RequestUtilities();
-                var token = ru.GetQueryParameterValue(url.Url, apis.AuthTokenName);
-                var lastToken = g.GetUserToken();
+                var requestUtilities = new RequestUtilities();
+                var token = requestUtilities.GetQueryParameterValue(loadedArgs.Url, apis.AuthTokenName);
+                var lastToken = info.GetUserToken();
 
                 // Comparing with the saved token stops the same redirect from opening the offers
                 // list twice.
                 if (null != token && lastToken != token)
                 {
-                    g.SetUserToken(token);
+                    info.SetUserToken(token);
 
                     base.StartActivity(typeof(OffersActivity));
                 }
@@ -114,18 +114,18 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         try
                         {
                             var position = base.GetPosition();
-                            foreach (var r in productOrganizationRepository.GetProducts(null, 1, 20, position.Lat, position.Lng))
+                            foreach (var offer in productOrganizationRepository.GetProducts(null, 1, 20, position.Lat, position.Lng))
                             {
-                                var product = productOrganizationRepository.GetProduct(r.ProductOrganizationId);
+                                var product = productOrganizationRepository.GetProduct(offer.ProductOrganizationId);
                                 imageLoader.Load(
                                product.Item.Photos[0].FileId,
                                product.Item.Photos[0].FileXOffset,
                                product.Item.Photos[0].FileYOffset);
                             }
                         }
-                        catch (Exception f)
+                        catch (Exception ex)
                         {
-                            logger.Error(f.ToString());
+                            logger.Error(ex.ToString());
                         }
                     });
 

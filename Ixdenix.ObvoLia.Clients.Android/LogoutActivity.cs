@@ -110,11 +110,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                      try
                      {                 
-                        var s = new ObvoLiaStartupService(globalInfo.ConfigurationApiUrl);
-                        var r = s.GetApis();
-                        if (r==null || r.Result==null)
+                        var api = new ObvoLiaStartupService(globalInfo.ConfigurationApiUrl);
+                        var apisResponse = api.GetApis();
+                        if (apisResponse==null || apisResponse.Result==null)
                             throw new Exception("Configuration data are missing");
-                        return r;
+                        return apisResponse;
                      }
                      catch( Exception ex)
                      {

@@ -23,18 +23,18 @@ namespace Ixdenix.ObvoLia.Clients.Android
     {
         Activity context;
 
-        IList<MenuItem> purchases = new List<MenuItem>();
+        IList<MenuItem> menuItems = new List<MenuItem>();
 
-        public MenuListAdapter(Activity context, IList<MenuItem> tasks)
+        public MenuListAdapter(Activity context, IList<MenuItem> menuItems)
 		{
 			this.context = context;
-            this.purchases = tasks;
+            this.menuItems = menuItems;
 
         }
 
         public override MenuItem this[int index]
         {
-            get { return purchases[index]; }
+            get { return menuItems[index]; }
 		}
 		
 		public override long GetItemId(int position)
@@ -43,7 +43,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 		}
 		
 		public override int Count {
-			get { return purchases.Count; }
+			get { return menuItems.Count; }
 		}
 		
 		public override View GetView(int position, View convertView, ViewGroup parent)
@@ -53,15 +53,15 @@ namespace Ixdenix.ObvoLia.Clients.Android
 			{
                 view = convertView ?? context.LayoutInflater.Inflate(Resource.Layout.OrganizationListItem, parent, false);
 				if (view == null) return null;
-                var offer = purchases[position];
-                if (offer == null) return view;
+                var menuItem = menuItems[position];
+                if (menuItem == null) return view;
 
-                var purchaseNameTextView = view.FindViewById<TextView>(Resource.Id.NameText);
-                var purchaseNotesTextView = view.FindViewById<TextView>(Resource.Id.NotesText);
+                var nameTextView = view.FindViewById<TextView>(Resource.Id.NameText);
+                var notesTextView = view.FindViewById<TextView>(Resource.Id.NotesText);
 
-                purchaseNameTextView.SetText(offer.Text, TextView.BufferType.Normal);
+                nameTextView.SetText(menuItem.Text, TextView.BufferType.Normal);
                 // Puts the resource id into the notes field as text. The image itself is not set.
-                purchaseNotesTextView.SetText(offer.ImageResource.ToString(), TextView.BufferType.Normal);
+                notesTextView.SetText(menuItem.ImageResource.ToString(), TextView.BufferType.Normal);
                 
                 if (view == null)
                     return null;

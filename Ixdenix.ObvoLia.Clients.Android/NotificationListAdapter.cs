@@ -23,13 +23,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// <summary>
         /// Builds default dependencies; the given list is used as is, not copied.
         /// </summary>
-        public NotificationListAdapter(Activity context, System.Collections.Generic.IList<NotificationViewModel> tasks)
+        public NotificationListAdapter(Activity context, System.Collections.Generic.IList<NotificationViewModel> notifications)
             :this  (globalInfo:new GlobalInfo(), 
                     cacheProvider:new CacheProvider(System.TimeSpan.FromMinutes(5)),
                     formatter:new NotificationFormatter(),
                     logger:new Logger(),
                     context:context,
-                    tasks:tasks
+                    notifications:notifications
                 )
 		{ 
 		}
@@ -41,12 +41,12 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                         INotificationFormatter formatter,
                                         ILogger logger,
                                         Activity context, 
-                                        System.Collections.Generic.IList<NotificationViewModel> tasks)
+                                        System.Collections.Generic.IList<NotificationViewModel> notifications)
 		{ 
             this.logger = logger;
             this.formatter = formatter;
             this.context = context;
-            this.notifications = tasks; 
+            this.notifications = notifications; 
             this.globalInfo = globalInfo;
             this.cacheProvider = cacheProvider;
 		}

@@ -18,7 +18,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
     public class NotificationRepository : INotificationRepository
     {
         private readonly ICacheProvider cacheProvider;
-        private readonly INotificationService ownerService;
+        private readonly INotificationService notificationService;
         private readonly IGlobalInfo globalInfo;
         public event OnItemReadyEventHandler OnItemReady;
         public event OnItemsReadyEventHandler OnItemsReady;
@@ -28,11 +28,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
         {
         }
 
-        public NotificationRepository(INotificationService ownerServie, ICacheProvider cacheProvider, IGlobalInfo globalInfo)
+        public NotificationRepository(INotificationService notificationService, ICacheProvider cacheProvider, IGlobalInfo globalInfo)
         {
             this.cacheProvider = cacheProvider;
             this.globalInfo = globalInfo;
-            ownerService = ownerServie;
+            this.notificationService = notificationService;
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             var appToken = globalInfo.GetAppToken();
             var userToken = globalInfo.GetUserToken();
 
-            ownerService.NotificationTokenRegister(appToken, userToken, new NotificationTokenRegisterRequest()
+            notificationService.NotificationTokenRegister(appToken, userToken, new NotificationTokenRegisterRequest()
             {
                 Device = deviceId,
                 Token = registrationId,
@@ -68,7 +68,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                 try
                 {
-                    var result = ownerService.NotificationGetList(appToken, userToken, new NotificationGetListRequest()
+                    var result = notificationService.NotificationGetList(appToken, userToken, new NotificationGetListRequest()
                     {
                         NotificationDeliveryType = NotificationDeliveryType.Android,
                         StartIndex = startIndex,
@@ -80,24 +80,24 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
                     foreach (var item in result.NotificationList)
                     {
-                        var organizationModel = new NotificationViewModel
+                        var notificationModel = new NotificationViewModel
                         {
                             NotificationId = item.NotificationId,
                             Notification = item,
                         };
-                        list.Add(organizationModel);
+                        list.Add(notificationModel);
 
                         if (OnItemReady != null)
-                            OnItemReady(this, new ItemReadyEventArgs { Item = organizationModel });
+                            OnItemReady(this, new ItemReadyEventArgs { Item = notificationModel });
                     }
 
                     // Builds fresh view models, so listeners get different objects from those in
                     // the returned list.
                     if (OnItemsReady != null)
                     {                       
-                        var pcks = result.NotificationList.Select(n => new NotificationViewModel { NotificationId = n.NotificationId, Notification = n, })
+                        var viewModels = result.NotificationList.Select(n => new NotificationViewModel { NotificationId = n.NotificationId, Notification = n, })
                                                        .Cast<object>();
-                        OnItemsReady(this, new ItemsReadyEventArgs { Items = pcks.ToList() });
+                        OnItemsReady(this, new ItemsReadyEventArgs { Items = viewModels.ToList() });
                     }
 
                     return list;
@@ -122,9 +122,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 if (OnItemsReady != null)
                 {
                 
-                    var pcks = items.Select(n => new NotificationViewModel { NotificationId = n.NotificationId, Notification = n.Notification})
+                    var viewModels = items.Select(n => new NotificationViewModel { NotificationId = n.NotificationId, Notification = n.Notification})
                                                        .Cast<object>();
-                    OnItemsReady(this, new ItemsReadyEventArgs { Items = pcks.ToList() });
+                    OnItemsReady(this, new ItemsReadyEventArgs { Items = viewModels.ToList() });
                 }
             }        
 

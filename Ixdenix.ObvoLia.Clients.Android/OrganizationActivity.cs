@@ -25,19 +25,19 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 		private readonly ICacheProvider cacheProvider;
 		private readonly IGlobalInfo globalInfo;
 		private IImageLoader imageLoader;
-		private IOrganizationRepository productProvider;
+		private IOrganizationRepository organizationRepository;
 		private IPager pager;
 
 		public OrganizationActivity(
 			ICacheProvider cacheProvider, 
 			IGlobalInfo globalInfo,
 			IImageLoader imageLoader, 
-			IOrganizationRepository productProvider) {
+			IOrganizationRepository organizationRepository) {
 
 			this.cacheProvider = cacheProvider;
 			this.globalInfo = globalInfo;
 			this.imageLoader = imageLoader;
-			this.productProvider = productProvider;
+			this.organizationRepository = organizationRepository;
 		}
 
 		/// <summary>
@@ -72,7 +72,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			// UI thread and the views are filled on it.
 			ThreadPool.QueueUserWorkItem ((o) => {
 				try {
-					var organization = this.productProvider.GetOrganization (organizationId);
+					var organization = this.organizationRepository.GetOrganization (organizationId);
 					if (organization.Organization != null && organization.Organization.OrganizationPresentationEntity.LogoImgId != null) {
 						this.imageLoader.Load (
 							organization.Organization.OrganizationPresentationEntity.LogoImgId,

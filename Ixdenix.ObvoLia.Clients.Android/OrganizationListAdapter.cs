@@ -27,8 +27,8 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// <summary>
         /// Builds default dependencies with a five-minute cache and the default ImageLoader.
         /// </summary>
-        public OrganizationListAdapter(Activity context, IList<OrganizationViewModel> tasks)
-            : this(new GlobalInfo(), new CacheProvider(TimeSpan.FromMinutes(5)), new ImageLoader(), context, tasks)
+        public OrganizationListAdapter(Activity context, IList<OrganizationViewModel> organizations)
+            : this(new GlobalInfo(), new CacheProvider(TimeSpan.FromMinutes(5)), new ImageLoader(), context, organizations)
         {
         }
 
@@ -40,10 +40,10 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
         private IList<OrganizationViewModel> organizations = new List<OrganizationViewModel>();
 
-        public OrganizationListAdapter(IGlobalInfo globalInfo, ICacheProvider cacheProvider, IImageLoader imageLoader, Activity context, IList<OrganizationViewModel> tasks)
+        public OrganizationListAdapter(IGlobalInfo globalInfo, ICacheProvider cacheProvider, IImageLoader imageLoader, Activity context, IList<OrganizationViewModel> organizations)
         {
             this.context = context;
-            this.organizations = tasks;
+            this.organizations = organizations;
 
             this.globalInfo = globalInfo;
             this.cacheProvider = cacheProvider;
@@ -79,23 +79,23 @@ namespace Ixdenix.ObvoLia.Clients.Android
 			{
                 view = convertView ?? context.LayoutInflater.Inflate(Resource.Layout.OrganizationListItem, parent, false);
 				if (view == null) return null;
-                var offer = organizations[position];
-                if (offer == null) return view;
+                var organization = organizations[position];
+                if (organization == null) return view;
 
                 var organizationNameTextView = view.FindViewById<TextView>(Resource.Id.NameText);
                 var organizationNotesTextView = view.FindViewById<TextView>(Resource.Id.NotesText);
                 var organizationImage = view.FindViewById<ImageView>(Resource.Id.productImage);
                 
-                organizationNameTextView.SetText(offer.Organization.OrganizationEntity.Name, TextView.BufferType.Normal);
-                organizationNotesTextView.SetText(offer.Organization.OrganizationEntity.ActivityDesc, TextView.BufferType.Normal);
+                organizationNameTextView.SetText(organization.Organization.OrganizationEntity.Name, TextView.BufferType.Normal);
+                organizationNotesTextView.SetText(organization.Organization.OrganizationEntity.ActivityDesc, TextView.BufferType.Normal);
                 
 
                 // Uses the logo when one is set and loads, otherwise the app icon.
-                if (offer.Organization.OrganizationPresentationEntity.LogoImgId.HasValue)
+                if (organization.Organization.OrganizationPresentationEntity.LogoImgId.HasValue)
                 {
-                    var bitmap = imageLoader.GetImage(offer.Organization.OrganizationPresentationEntity.LogoImgId,
-                                                      offer.Organization.OrganizationPresentationEntity.LogoImgXOffset,
-                                                      offer.Organization.OrganizationPresentationEntity.LogoImgYOffset);
+                    var bitmap = imageLoader.GetImage(organization.Organization.OrganizationPresentationEntity.LogoImgId,
+                                                      organization.Organization.OrganizationPresentationEntity.LogoImgXOffset,
+                                                      organization.Organization.OrganizationPresentationEntity.LogoImgYOffset);
 
                     if (bitmap == null)
                     {

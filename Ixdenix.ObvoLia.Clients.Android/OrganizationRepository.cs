@@ -91,11 +91,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
 					{
 						 return organizations;
 					}
-					foreach (var organization in entities.Organizations)
+					foreach (var organizationId in entities.Organizations)
 					{
 						// Each id is resolved with its own GetOrganization call, which has its own
 						// cache entry, so a page of N organizations can cost N requests.
-						var organizationVm = GetOrganization(organization);
+						var organizationVm = GetOrganization(organizationId);
 						organizations.Add(organizationVm);
 						if (OnItemReady != null)
 						{
@@ -148,9 +148,9 @@ namespace Ixdenix.ObvoLia.Clients.Android
 					{
 						return organizations;
 					}
-					foreach (var organization in entities.Organizations)
+					foreach (var organizationId in entities.Organizations)
 					{
-						var organizationVm = GetOrganization(organization);
+						var organizationVm = GetOrganization(organizationId);
 						organizations.Add(organizationVm);
 						if (OnItemReady != null)
 						{

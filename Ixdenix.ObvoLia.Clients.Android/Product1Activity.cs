@@ -65,7 +65,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			var nameTxt = this.FindViewById<TextView> (Resource.Id.product_name);
 			var descTxt = this.FindViewById<TextView> (Resource.Id.desc_organization);
 			var photoImg = this.FindViewById<ImageView> (Resource.Id.product_image);
-			var logoImg1 = this.FindViewById<ImageView> (Resource.Id.organizationImage);
+			var logoImg = this.FindViewById<ImageView> (Resource.Id.organizationImage);
 
 			nameTxt.SetText(product.Item.Info.Name, TextView.BufferType.Normal);
 			descTxt.SetText(product.Item.Info.Desc, TextView.BufferType.Normal);
@@ -121,7 +121,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 							if (loadedImage == null){
 								return;
 							}else{
-								logoImg1.SetImageBitmap(loadedImage);
+								logoImg.SetImageBitmap(loadedImage);
 							}
 						}
 					}

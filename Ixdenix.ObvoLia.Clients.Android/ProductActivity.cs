@@ -79,7 +79,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// Builds the page URL from NewProductUrlTemplate with the product organization id as
         /// argument {0}; unlike the shop page no placeholder is shown first.
         /// </summary>
-        private void SetUrl(WebView webView, Guid? organizationId)
+        private void SetUrl(WebView webView, Guid? productOrganizationId)
         {
             var loader = this.FindViewById<TextView>(Resource.Id.loader);
             // The API list may come from the network, so it is read off the UI thread; the page
@@ -88,7 +88,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 {
                     try
                     {
-                        string url = string.Format(this.startup.GetApis().Result.NewProductUrlTemplate, organizationId);
+                        string url = string.Format(this.startup.GetApis().Result.NewProductUrlTemplate, productOrganizationId);
                         this.RunOnUiThread(() => webView.LoadUrl(url));
                     }
                     catch (Exception ex)
@@ -104,7 +104,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                     "Riprovare",
                                     delegate
                                         {
-                                            this.SetUrl(webView, organizationId);
+                                            this.SetUrl(webView, productOrganizationId);
                                         });
                                 builder.Show();
                             });

@@ -35,19 +35,19 @@ namespace Ixdenix.ObvoLia.Clients.Android
         {
             var appToken = globalInfo.GetAppToken();
             var userToken = globalInfo.GetUserToken();
-            var organization = cacheProvider.GetFromCache(() =>
+            return cacheProvider.GetFromCache(() =>
             {
-                var organizationModel = new ProvisionViewModel();
+                var provisionModel = new ProvisionViewModel();
                 try
                 {
                     var response = ownerService.ProvisionGetById(appToken, userToken, new ProvisionGetByIdRequest { ProvisionId = provisionId });
                     if (response != null && response.Result != null)
-                        organizationModel = new ProvisionViewModel
+                        provisionModel = new ProvisionViewModel
                             {
                                 ProvisionId = provisionId,
                                 Provision = response.Result,
                             };
-                    return organizationModel;
+                    return provisionModel;
                 }
                 catch
                 {
@@ -55,8 +55,6 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     throw;
                 }
             }, "OwnerService.ProvisionGetById", new object[] { provisionId });
-
-            return organization;
         }
         
         /// <summary>

@@ -23,19 +23,19 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 		private readonly ICacheProvider cacheProvider;
 		private readonly IGlobalInfo globalInfo;
 		private IImageLoader imageLoader;
-		private IPurchaseRepository productProvider;
+		private IPurchaseRepository purchaseRepository;
 		private IPager pager;
 
 		public PurchaseActivity(
 			ICacheProvider cacheProvider, 
 			IGlobalInfo globalInfo,
 			IImageLoader imageLoader, 
-			IPurchaseRepository productProvider) {
+			IPurchaseRepository purchaseRepository) {
 
 			this.cacheProvider = cacheProvider;
 			this.globalInfo = globalInfo;
 			this.imageLoader = imageLoader;
-			this.productProvider = productProvider;
+			this.purchaseRepository = purchaseRepository;
 		}
 
 		public PurchaseActivity()
@@ -59,10 +59,10 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 				return;
 			}
 			Guid purchaseId = Guid.Parse (this.Intent.GetStringExtra ("purchaseId"));
-			var purchase = this.productProvider.GetPurchaseById (purchaseId);
+			var purchase = this.purchaseRepository.GetPurchaseById (purchaseId);
 			var nameTxt = this.FindViewById<TextView> (Resource.Id.product_name);
 			var totalDesc = this.FindViewById<TextView> (Resource.Id.total_desc);
-			var shippingMethodTxt = this.FindViewById<ImageView> (Resource.Id.product_image);
+			var productImg = this.FindViewById<ImageView> (Resource.Id.product_image);
 
 			// A purchase the service has no result for comes back as an empty model; the screen
 			// then stays blank.

@@ -16,14 +16,14 @@ namespace Ixdenix.ObvoLia.Clients.Android
         Activity context;
         ICacheProvider cacheProvider;
         IGlobalInfo globalInfo;
-        IPurchaseRepository searchProvider;
+        IPurchaseRepository purchaseRepository;
 
         /// <summary>
         /// Default wiring: builds its own services, with a cache whose entries last five minutes,
         /// and passes them to the full constructor.
         /// </summary>
-        public PurchaseListAdapter(Activity context, IList<PurchaseViewModel> tasks)
-            : this(new GlobalInfo(), new CacheProvider(TimeSpan.FromMinutes(5)), new PurchaseRepository(), context, tasks) {
+        public PurchaseListAdapter(Activity context, IList<PurchaseViewModel> purchases)
+            : this(new GlobalInfo(), new CacheProvider(TimeSpan.FromMinutes(5)), new PurchaseRepository(), context, purchases) {
         }
                 
         /// <summary>
@@ -42,13 +42,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
         /// The given list is held as it is, so later changes to it show through Count and the
         /// indexer.
         /// </summary>
-        public PurchaseListAdapter(IGlobalInfo globalInfo, ICacheProvider cacheProvider, IPurchaseRepository searchProvider, Activity context, IList<PurchaseViewModel> tasks)
+        public PurchaseListAdapter(IGlobalInfo globalInfo, ICacheProvider cacheProvider, IPurchaseRepository purchaseRepository, Activity context, IList<PurchaseViewModel> purchases)
             : base() {
             this.context = context;
-            this.purchases = tasks;
+            this.purchases = purchases;
             this.globalInfo = globalInfo;
             this.cacheProvider = cacheProvider;
-            this.searchProvider = searchProvider;
+            this.purchaseRepository = purchaseRepository;
         }
 
         public override PurchaseViewModel this[int index]

@@ -109,7 +109,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
             var userToken = globalInfo.GetUserToken();
 
             // An empty response caches an empty PurchaseViewModel rather than null.
-            var item = cacheProvider.GetFromCache(() =>
+            return cacheProvider.GetFromCache(() =>
             {
                 var model = new PurchaseViewModel();
                 
@@ -131,8 +131,6 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 }
 
             }, "OwnerService.PurchaseGetById", new object[] { purchaseId });
-
-            return item;
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 		private readonly ICacheProvider cacheProvider;
 		private readonly IGlobalInfo globalInfo;
 		private IImageLoader imageLoader;
-		private IPurchaseRepository provisionRepository;
+		private IPurchaseRepository purchaseRepository;
 		private IPager pager;
 		/// <summary>
 		/// Null before the first page arrives; false while a page is loading or once a short page
@@ -40,13 +40,13 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			ICacheProvider cacheProvider, 
 			IGlobalInfo globalInfo,
 			IImageLoader imageLoader, 
-			IPurchaseRepository provisionRepository,
+			IPurchaseRepository purchaseRepository,
 			IPager pager) {
 
 			this.cacheProvider = cacheProvider;
 			this.globalInfo = globalInfo;
 			this.imageLoader = imageLoader;
-			this.provisionRepository = provisionRepository;
+			this.purchaseRepository = purchaseRepository;
 			this.pager = pager;
 		}
 
@@ -98,15 +98,15 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 				this.StartActivity(intent);
 			};
 
-			PurchaseListAdapter productListAdapter = new PurchaseListAdapter(
-				this as Activity,
+			PurchaseListAdapter purchaseListAdapter = new PurchaseListAdapter(
+				this,
 				new List<PurchaseViewModel>()
 				);
 			
-			productListView.Adapter = productListAdapter;
+			productListView.Adapter = purchaseListAdapter;
 			// The repository raises OnItemReady per item, possibly off the UI thread, so the
 			// adapter is changed only inside RunOnUiThread.
-			this.provisionRepository.OnItemReady += (object sender, ItemReadyEventArgs e) => {
+			this.purchaseRepository.OnItemReady += (object sender, ItemReadyEventArgs e) => {
 				PurchaseViewModel item = e.Item as PurchaseViewModel;
 
 				this.RunOnUiThread(() => {
@@ -118,11 +118,11 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 
 			productListView.ScrollStateChanged += (object sender, AbsListView.ScrollStateChangedEventArgs e) => {
 				int lastVisiblePosition = e.View.LastVisiblePosition;
-				int totalLoadedProducts = e.View.Adapter.Count;
+				int totalLoadedPurchases = e.View.Adapter.Count;
 
-				// last visible + pageSize/4 > totalLoadedProducts
-				//  ==>  last visible > totalLoadedProducts - pageSize/4
-				if (lastVisiblePosition > totalLoadedProducts - this.pageSize / 4 &&
+				// last visible + pageSize/4 > totalLoadedPurchases
+				//  ==>  last visible > totalLoadedPurchases - pageSize/4
+				if (lastVisiblePosition > totalLoadedPurchases - this.pageSize / 4 &&
 				    (this.canLoadNewSet == null || this.canLoadNewSet == true)) {
 
 					// Cleared before the worker starts so further scroll events cannot queue the
@@ -132,22 +132,21 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 					ThreadPool.QueueUserWorkItem((o) => {
 						// With 20 items loaded and pageSize 10 the last full page is 1, so page 2
 						// is requested next.
-						int lastLoadedPageNumber = totalLoadedProducts / this.pageSize - 1;
+						int lastLoadedPageNumber = totalLoadedPurchases / this.pageSize - 1;
 						int startFrom = this.pager.GetStartFrom(lastLoadedPageNumber + 1, this.pageSize);
 						int lastIndex = this.pager.GetEndIndex(lastLoadedPageNumber + 1, this.pageSize);
 
 
 						try {
-							List<PurchaseViewModel> provisions = this.provisionRepository.GetPurchases(dateFrom, dateTo, startFrom, lastIndex);
+							List<PurchaseViewModel> purchases = this.purchaseRepository.GetPurchases(dateFrom, dateTo, startFrom, lastIndex);
 							
 
 
 							// A page shorter than pageSize means the end was reached and stops
 							// further loading.
-							this.canLoadNewSet = (provisions.Count >= this.pageSize);
+							this.canLoadNewSet = (purchases.Count >= this.pageSize);
 
 						} catch (ApiEmptyResult ex) {
-							var provisions = new List<PurchaseViewModel>();
 							// A failed page is asked for again on the next scroll.
 							this.canLoadNewSet = true;
 						}
@@ -160,9 +159,9 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 			this.canLoadNewSet = false;
 			ThreadPool.QueueUserWorkItem ((o) => {
 				try {
-					List<PurchaseViewModel> provisions = this.provisionRepository.GetPurchases(dateFrom, dateTo, 1, this.pageSize);
+					List<PurchaseViewModel> purchases = this.purchaseRepository.GetPurchases(dateFrom, dateTo, 1, this.pageSize);
 
-					this.canLoadNewSet = (provisions.Count >= this.pageSize);
+					this.canLoadNewSet = (purchases.Count >= this.pageSize);
 					
 				} catch (ApiEmptyResult ex) {
 					this.canLoadNewSet = null;

@@ -61,13 +61,13 @@ namespace Ixdenix.ObvoLia.Clients.Android
 
             SetContentView (Resource.Layout.OffersView);
 			ProgressDialog progressDialog = null;
-			EditText phoneNumberText = FindViewById<EditText>(Resource.Id.textSearch);
+			EditText searchText = FindViewById<EditText>(Resource.Id.textSearch);
 			FindViewById<Button>(Resource.Id.buttonSearch).Click += (sender, e) => {
-    			var searchTerms = phoneNumberText.Text;
+    			var searchTerms = searchText.Text;
                 try
                 {
                     var inputMethodManager = (InputMethodManager)GetSystemService(Context.InputMethodService);                    
-                    inputMethodManager.HideSoftInputFromWindow(phoneNumberText.WindowToken, HideSoftInputFlags.None);
+                    inputMethodManager.HideSoftInputFromWindow(searchText.WindowToken, HideSoftInputFlags.None);
 
                     // The dialog is kept in a captured variable so the WebView load and error
                     // handlers can dismiss it later.
@@ -87,18 +87,18 @@ namespace Ixdenix.ObvoLia.Clients.Android
                 }
     		};
 
-			var webView = new WebViewClientEventBased();
-            FindViewById<WebView>(Resource.Id.webView).SetWebViewClient(webView);
+			var webViewClient = new WebViewClientEventBased();
+            FindViewById<WebView>(Resource.Id.webView).SetWebViewClient(webViewClient);
 
             CookieManager.Instance.SetAcceptCookie(true);
 
-            webView.OnStarted += (object sender, EventArgs e) =>
+            webViewClient.OnStarted += (object sender, EventArgs e) =>
                 {
                 };
 
             // The dialog is still null if no search has been started yet, so the null check is
             // required.
-            webView.OnLoaded += (object sender, EventArgs e) =>
+            webViewClient.OnLoaded += (object sender, EventArgs e) =>
                 {
                     if (progressDialog != null)
                     {
@@ -106,7 +106,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                     }
                 };
 
-            webView.OnError += (object sender, EventArgs e) =>
+            webViewClient.OnError += (object sender, EventArgs e) =>
                 {
                     if (progressDialog != null)
                     {
