@@ -177,11 +177,11 @@ namespace Ixdenix.ObvoLia.Clients.Android
             (object sender, AbsListView.ScrollStateChangedEventArgs e) =>
             {
                 var lastVisibleItem = e.View.LastVisiblePosition;
-                var totalLoadedProducts = e.View.Adapter.Count;
+                var totalLoadedNotifications = e.View.Adapter.Count;
 
                 // Loads more once the last visible row is within 10 of the end, e.g. 20 loaded and
                 // row 11 visible, unless the last page was short or a load is running.
-                if (lastVisibleItem > totalLoadedProducts-10 && ((thereAreOtherItems == null || thereAreOtherItems.Value == true) && (loadingInProgress == null || loadingInProgress.Value == false))  )
+                if (lastVisibleItem > totalLoadedNotifications-10 && ((thereAreOtherItems == null || thereAreOtherItems.Value == true) && (loadingInProgress == null || loadingInProgress.Value == false))  )
                 {
                     loadingInProgress = true;
                     var adapter = (NotificationListAdapter)notificationListView.Adapter;
@@ -190,7 +190,7 @@ namespace Ixdenix.ObvoLia.Clients.Android
                         fetchAdapter = adapter;
                         // With 20 loaded this gives 0, so the request below is for page 1 of the
                         // pager and 40 loaded gives page 2; partial pages round down.
-                        var nextPage = ((totalLoadedProducts / pageSize) -1);
+                        var nextPage = ((totalLoadedNotifications / pageSize) -1);
 
                         var startFrom = pager.GetStartFrom(nextPage+1, pageSize);
                         var endIndex = pager.GetEndIndex(nextPage+1, pageSize);
