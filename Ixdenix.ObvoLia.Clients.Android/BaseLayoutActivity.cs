@@ -404,5 +404,19 @@ namespace Ixdenix.ObvoLia.Clients.Android
             return base.OnOptionsItemSelected(item);
         }
         #endregion
+
+        /// <summary>
+        /// Shows, on the UI thread, the alert for a fetch that failed.
+        /// </summary>
+        protected void ShowFetchFailed()
+        {
+            RunOnUiThread(() =>
+            {
+                AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                builder.SetMessage("Non va internet. Riprovare piu' tardi");
+                builder.SetPositiveButton("Ok", delegate { });
+                builder.Show();
+            });
+        }
     }
 }

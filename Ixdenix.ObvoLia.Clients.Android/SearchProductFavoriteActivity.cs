@@ -166,13 +166,8 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 								if (productListView.Adapter == adapter) {
 									this.canLoadNewSet = true;
 								}
-								AlertDialog.Builder builder = new AlertDialog.Builder(this);
-
-								builder.SetMessage("Non va internet. Riprovare piu' tardi");
-								builder.SetPositiveButton("Ok", (d, x) => { return; });
-
-								builder.Show();
 							});
+							this.ShowFetchFailed();
 						}
 					});
 				}
@@ -192,14 +187,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 					});
 					
 				} catch (ApiEmptyResult ex) {
-					this.RunOnUiThread(() => {
-						AlertDialog.Builder builder = new AlertDialog.Builder(this);
-
-						builder.SetMessage("Non va internet. Riprovare piu' tardi");
-						builder.SetPositiveButton("Ok", (d, x) => { return; });
-
-						builder.Show();
-					});
+					this.ShowFetchFailed();
 				}
 			});
 
@@ -231,14 +219,7 @@ namespace Ixdenix.ObvoLia.Clients.Android {
 							});
 
 						} catch (ApiEmptyResult ex) {
-							this.RunOnUiThread(() => {
-								AlertDialog.Builder builder = new AlertDialog.Builder(this);
-
-								builder.SetMessage("Non va internet. Riprovare piu' tardi");
-								builder.SetPositiveButton("Ok", (d, x) => { return; });
-
-								builder.Show();
-							});
+							this.ShowFetchFailed();
 						}
 
 						// The progress dialog is dismissed on the UI thread once the query ends,

@@ -263,19 +263,5 @@ namespace Ixdenix.ObvoLia.Clients.Android
                                    }
                                };
         }
-
-        /// <summary>
-        /// Shows, on the UI thread, the alert for a fetch that failed.
-        /// </summary>
-        private void ShowFetchFailed()
-        {
-            RunOnUiThread(() =>
-                              {
-                              AlertDialog.Builder builder = new AlertDialog.Builder(this);
-                              builder.SetMessage("Non va internet. Riprovare piu' tardi");
-                              builder.SetPositiveButton("Ok", delegate { });
-                              builder.Show();
-                              });
-        }
     }
 }
